@@ -8,8 +8,8 @@ namespace OpenGL.XML
     {
         float X { get; }
         float Y { get; }
-        float RadiusX { get; }
-        float RadiusY { get; }
+        float A { get; }
+        float B { get; }
         float Angle1 { get; }
         float Angle2 { get; }
         float StrokeThickness { get; }

@@ -5,9 +5,9 @@ namespace OpenGL.XML
     /// </summary>
     interface IColor
     {
-        float Red { get; }
-        float Green { get; }
-        float Blue { get; }
-        float Alpha { get; }
+        float R { get; }
+        float G { get; }
+        float B { get; }
+        float A { get; }
     }
 }
