@@ -3,6 +3,9 @@ using Host;
 using TypeLib.Talmerel.Maintance;
 using Xunit;
 
+// The plug-ins and the stand-in keep static state (logs, singletons, current directory).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class RTManagerTests
 {
 	[Fact]
