@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows;
 
 namespace SEFEditor
@@ -10,6 +11,12 @@ namespace SEFEditor
         public AboutWindow()
         {
             InitializeComponent();
+            var assembly = Assembly.GetExecutingAssembly();
+            tTitle.Text = assembly.GetCustomAttribute<AssemblyTitleAttribute>()?.Title;
+            tVersion.Text = "Version " + assembly.GetName().Version;
+            tCompany.Text = assembly.GetCustomAttribute<AssemblyCompanyAttribute>()?.Company;
+            tRights.Text = assembly.GetCustomAttribute<AssemblyCopyrightAttribute>()?.Copyright;
+            tYear.Text = currentYear;
         }
         private string currentYear = System.DateTime.Now.Year.ToString();
         private bool _canTerminate;

@@ -288,7 +288,9 @@ namespace SEFEditor
 
                 // Only one loaded model is kept. The previous instance is disposed before the next
                 // one is created.
-                _curInstance?.Dispose();
+                var previous = _curInstance;
+                previous?.Dispose();
+                Dispatcher.Invoke(() => _models.Remove(previous));
 
                 // The counter makes each scene name unique. It goes up only after an instance has
                 // been created successfully.
@@ -313,6 +315,7 @@ namespace SEFEditor
                 instance.SetScale(1, 1, 1);
 
                 _curInstance = instance;
+                Dispatcher.Invoke(() => _models.Add(instance));
                 objects_counter++;
             }
         }
@@ -372,7 +375,7 @@ namespace SEFEditor
 
         private void Button_RemoveSelectedElement(object sender, RoutedEventArgs e)
         {
-
+            ApplicationCommands.Delete.Execute(null, this);
         }
 
         private void RenderPanel_Click(object sender, EventArgs e)
@@ -588,6 +591,7 @@ namespace SEFEditor
 
         private void CommandExit_Executed(object sender, ExecutedRoutedEventArgs e)
         {
+            Close();
         }
 
         private void CommandOpen_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -650,6 +654,16 @@ namespace SEFEditor
             }
             e.CanExecute = _isPSActive && _variables.SpecialEffects != null && _selectedEffectSystem != null;
         }
+        private void CommandPlay_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            _selectedEffectSystem.Play();
+            _isPSActive = true;
+        }
+        private void CommandStop_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            _selectedEffectSystem.Stop();
+            _isPSActive = false;
+        }
         private void CommandPause_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             if (_variables == null)
@@ -685,7 +699,7 @@ namespace SEFEditor
             {
                 if (_effects[i].Name == controller.SEName)
                 {
-                    MessageBox.Show("Effect " + controller.Name + " already exists!");
+                    MessageBox.Show("Effect " + controller.SEName + " already exists!");
                     return;
                 }
             }
@@ -705,6 +719,7 @@ namespace SEFEditor
             if (_selectedItem is IEffectSystem nSelectedEffect)
             {
                 nSelectedEffect.CreateTechnique();
+                TreeView_EffectSystem.Items.Refresh();
             }
         }
         private void CommandCreateEmitter_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -719,6 +734,7 @@ namespace SEFEditor
         {
             var controller = new NewEmitter_Control();
             controller.ShowDialog(_selectedItem as IEffectTechnique, this);
+            TreeView_EffectSystem.Items.Refresh();
         }
         private void CommandCreateAffector_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
@@ -732,6 +748,7 @@ namespace SEFEditor
         {
             var controller = new NewAffector_Control();
             controller.ShowDialog(_selectedItem as IEffectTechnique, this);
+            TreeView_EffectSystem.Items.Refresh();
         }
         private readonly AboutWindow _helpAboutWindow;
         private void CommandBinding_CanExecute(object sender, CanExecuteRoutedEventArgs e)
