@@ -24,10 +24,7 @@ namespace PainterGL
         {
         }
 
-        /// <summary>
-        /// Reports one interface although the list starts empty.
-        /// </summary>
-        public int CountRequestInterfaces => 1;
+        public int CountRequestInterfaces => _requestInterfaces.Count;
 
         /// <summary>
         /// The log wrapper is built first so the instance manager lookup below can receive it.

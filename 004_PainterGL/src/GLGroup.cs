@@ -105,7 +105,7 @@ namespace PainterGL
             FigureType = type;
             FigureProperties = new ObservableCollection<FigureProperty>()
             {
-                new FigureProperty() { PropertyName = "ID", Value = Figure.SetId(), RussianPropertyName = "ID" },
+                new FigureProperty() { PropertyName = "ID", Value = SetId(), RussianPropertyName = "ID" },
                 new FigureProperty() { PropertyName = "Name", Value = groupName, RussianPropertyName = "Название" },
                 new FigureProperty() { PropertyName = "X", Value = "0", RussianPropertyName = "X" },
                 new FigureProperty() { PropertyName = "Y", Value = "0", RussianPropertyName = "Y" },

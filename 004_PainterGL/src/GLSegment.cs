@@ -43,7 +43,7 @@ namespace PainterGL
             Image = new Image { Source = new BitmapImage(new Uri(ImagePath + this.type + ".png", UriKind.RelativeOrAbsolute)) };
             FigureProperties = new ObservableCollection<FigureProperty>()
             {
-                new FigureProperty() { PropertyName = "ID", Value = Figure.SetId(), RussianPropertyName = "ID" },
+                new FigureProperty() { PropertyName = "ID", Value = SetId(), RussianPropertyName = "ID" },
                 new FigureProperty() { PropertyName = "Name", Value = "Сегмент", RussianPropertyName = "Название" },
                 new FigureProperty() { PropertyName = "X", Value = "0", RussianPropertyName = "X" },
                 new FigureProperty() { PropertyName = "Y", Value = "0", RussianPropertyName = "Y" },

@@ -90,6 +90,8 @@ namespace PainterGL
 
             // Инициализация окна openGL
             openGLWindow.InitializeContexts();
+            // Масштаб рисунка следует за размером окна openGL
+            openGLWindow.SizeChanged += OpenGLWindow_SizeChanged;
             
             // Запуск таймера обновления графического окна
             timer.Start();
