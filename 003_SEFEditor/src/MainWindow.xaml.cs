@@ -288,9 +288,7 @@ namespace SEFEditor
 
                 // Only one loaded model is kept. The previous instance is disposed before the next
                 // one is created.
-                var previous = _curInstance;
-                previous?.Dispose();
-                Dispatcher.Invoke(() => _models.Remove(previous));
+                _curInstance?.Dispose();
 
                 // The counter makes each scene name unique. It goes up only after an instance has
                 // been created successfully.
@@ -315,7 +313,8 @@ namespace SEFEditor
                 instance.SetScale(1, 1, 1);
 
                 _curInstance = instance;
-                Dispatcher.Invoke(() => _models.Add(instance));
+                // Models shows the one kept instance.
+                Dispatcher.Invoke(() => { _models.Clear(); _models.Add(instance); });
                 objects_counter++;
             }
         }
