@@ -223,7 +223,6 @@ namespace Host
 	{
 		readonly uint id;
 		readonly ViewPort viewPort;
-		readonly Dictionary<ChannelMask, bool> masks = new Dictionary<ChannelMask, bool>();
 
 		public Channel(uint id, int width, int height)
 		{
@@ -246,7 +245,7 @@ namespace Host
 
 		public void SetParent(IntPtr window) { }
 
-		public void SetMask(ChannelMask mask, bool value) => masks[mask] = value;
+		public void SetMask(ChannelMask mask, bool value) { }
 
 		public IntPtr CreateObserver(string name) => Marshal.GetIUnknownForObject(new Camera());
 
