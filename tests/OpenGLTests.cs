@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using OpenGL;
+using OpenGL.Lib;
 using TypeLib.Helper;
 using TypeLib.OpenGL;
 using Xunit;
@@ -70,7 +73,6 @@ public class OpenGLTests
 		Assert.Equal((0f, 0f, 0f, 1f), (text.Color.R, text.Color.G, text.Color.B, text.Color.A));
 		var color = content.Point.Single().Color;
 		Assert.Equal((1f, 0f, 0f, 128 / 255f), (color.R, color.G, color.B, color.A));
-		Assert.Null(content.Line);
 	}
 
 	[Fact]
@@ -102,6 +104,37 @@ public class OpenGLTests
 		Assert.Equal(("Bye", 45d), (text.GetContent(), text.GetRotateAngle()));
 		figure.Draw();
 		OpenGLManager.Instance.DrawAxes();
+	}
+
+	// Draws the figure with one of Gl's entry points swapped for a recording one, then puts it back.
+	static void DrawRecording<T>(IOpenGLFigure figure, ref T entry, T recorder)
+	{
+		RuntimeHelpers.RunClassConstructor(typeof(Gl).TypeHandle);
+		T old = entry;
+		entry = recorder;
+		try { figure.Draw(); }
+		finally { entry = old; }
+	}
+
+	[Fact]
+	public void GroupScaleIsAppliedOnceForAllItsChildren()
+	{
+		OpenGLManager.Instance.LoadFigure("scaled", "<Control><Group ID='g' ScaleX='2'><Point/><Point/><Point/></Group></Control>");
+		IOpenGLFigure figure = OpenGLManager.Instance.CreateFigure("scaled");
+		var scales = new List<double>();
+		DrawRecording(figure, ref Gl.Delegates.glScaled, (x, y, z) => scales.Add(x));
+		Assert.Single(scales, 2d);
+	}
+
+	[Fact]
+	public void TextColourReachesGlAsFractionsOfOne()
+	{
+		OpenGLManager.Instance.LoadFigure("coloured", "<Control><Text ID='t'/></Control>");
+		IOpenGLFigure figure = OpenGLManager.Instance.CreateFigure("coloured");
+		Element<IOpenGLText>(figure, "t").SetColor(255, 128, 0, 64);
+		var colours = new List<(float, float, float, float)>();
+		DrawRecording(figure, ref Gl.Delegates.glColor4f, (r, g, b, a) => colours.Add((r, g, b, a)));
+		Assert.Equal(new[] { (128 / 255f, 0f, 64 / 255f, 1f) }, colours);
 	}
 
 	[Fact]

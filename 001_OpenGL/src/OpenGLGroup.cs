@@ -39,10 +39,9 @@ namespace OpenGL {
 
 			PushRotate(this);
 
+			Gl.glScaled(scaleX, scaleY, zIndex);
+
 			foreach (OpenGLElement el in elements) {
-				// glScaled runs inside the loop with no push or pop, so the scale compounds: the
-				// third child is drawn at scale cubed.
-				Gl.glScaled(scaleX, scaleY, zIndex);
 				(el as IDraw).Draw();
 			}
 

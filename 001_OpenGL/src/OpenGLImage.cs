@@ -92,14 +92,14 @@ namespace OpenGL {
 			try {
 				System.Drawing.Bitmap ImgF = new System.Drawing.Bitmap(filename);
 				// Only 32bpp ARGB is uploaded with alpha; every other pixel format is uploaded as
-				// 24-bit BGR.
+				// 24-bit BGR; the bits are locked in the uploaded format, so GDI+ converts them.
 				if (ImgF.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb)
 					this.hasAlpha = true;
 				else 
 					this.hasAlpha = false;
 				System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, ImgF.Width, ImgF.Height);
 				System.Drawing.Imaging.BitmapData bitmapdata;
-				bitmapdata = ImgF.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, ImgF.PixelFormat);
+				bitmapdata = ImgF.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, this.hasAlpha ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
 				//Открываем изображение
 				//Создаём текстуру

@@ -98,10 +98,10 @@ namespace OpenGL
 
         public void SetFill(byte a, byte r, byte g, byte b)
         {
-            this.a = a;
-            this.r = r;
-            this.g = g;
-            this.b = b;
+            this.a = (float)a / 255;
+            this.r = (float)r / 255;
+            this.g = (float)g / 255;
+            this.b = (float)b / 255;
         }
 
         #region Рисовка

@@ -103,12 +103,8 @@ namespace XMLTool
 				target.Value?.Add(Read(childType, child));
 			}
 
-			// Where a class has one list of parts, it gets an empty array when no part came;
-			// among several lists, a kind that did not come stays null.
 			foreach (var content in contents)
 			{
-				if (content.Value.Count == 0 && contents.Count > 1)
-					continue;
 				Array array = Array.CreateInstance(content.Key.PropertyType.GetElementType(), content.Value.Count);
 				content.Value.CopyTo(array, 0);
 				content.Key.GetSetMethod(true).Invoke(result, new object[] { array });
@@ -118,35 +114,23 @@ namespace XMLTool
 
 		/// <summary>
 		/// The class tagged so, looked for among the nested types of the element's class, then of
-		/// its base classes, then of the classes around it, then in its whole assembly.
+		/// its base classes.
 		/// </summary>
 		static Type FindTagged(Type type, string tag)
 		{
-			var scopes = new List<Type>();
 			for (Type t = type; t != null; t = t.BaseType)
-				scopes.Add(t);
-			for (Type t = type.DeclaringType; t != null; t = t.DeclaringType)
-				scopes.Add(t);
-			foreach (Type scope in scopes)
 			{
-				Type found = scope.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(n => IsTagged(n, tag));
+				Type found = t.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(n => n.GetCustomAttribute<TagAttribute>()?.Name == tag);
 				if (found != null)
 					return found;
 			}
-			return type.Assembly.GetTypes().FirstOrDefault(n => IsTagged(n, tag));
-		}
-
-		static bool IsTagged(Type type, string tag)
-		{
-			return type.GetCustomAttribute<TagAttribute>()?.Name == tag;
+			return null;
 		}
 
 		static object Convert(string text, Type type)
 		{
 			if (type == typeof(string))
 				return text;
-			if (type.IsEnum)
-				return Enum.Parse(type, text, true);
 			return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 		}
 	}
