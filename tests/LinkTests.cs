@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Host;
 using TypeLib.Helper;
 using TypeLib.OpenGL;
@@ -30,10 +31,10 @@ public class LinkTests
 		var camera = new Camera();
 		manager.Place("TypeLib.Talmerel.ICamera", "Talmerel.Camera", "Observer", camera);
 		var link = new Link.Link();
-		Assert.Equal(3, Loader.ReadRequests(link).Length);
+		Assert.Equal(new[] { "Engine", "Console", "Observer" }, Loader.ReadRequests(link).Select(r => r.InstanceName));
 		link.Initialize(Loader.Ptr(manager), Loader.Ptr(TalmerelManager.Log), IntPtr.Zero);
 
-		foreach (var (altitude, angle) in new[] { (0d, 0d), (2500d, 90d), (6000d, 180d) })
+		foreach (var (altitude, angle) in new[] { (-400d, 0d), (0d, 0d), (2500d, 90d), (6000d, 180d), (12500d, 180d) })
 		{
 			camera.SetPosLLA(55.7558, 37.6173, altitude);
 			engine.Frame();
@@ -43,14 +44,6 @@ public class LinkTests
 			Assert.Equal("Высота = " + altitude.ToString("F3"), Text("adce7e4c-7961-4bb7-ac69-4c70abb84ee1"));
 			Assert.Equal(angle, link.figureArrow.GetOpenGLElement("e74dbf6e-0a2e-463e-8786-640db71e4093").GetInterfaceFromPtr<IOpenGLElement>().GetRotateAngle(), 6);
 		}
-	}
-
-	[Fact]
-	public void NormalizeAngleFoldsAndClamps()
-	{
-		Assert.Equal(40, Link.Link.normalizeAngle(400), 6);
-		Assert.Equal(180, Link.Link.normalizeAngle(-30), 6);
-		Assert.Equal(180, Link.Link.normalizeAngle(270), 6);
 	}
 
 	[Fact]

@@ -787,9 +787,9 @@ namespace SEFEditor
             {
                 return;
             }
-            // An effect system has to be removed from the bound collection as well. A technique is
-            // removed from inside its parent, which the collection cannot report, so the tree is
-            // refreshed by hand.
+            // An effect system has to be removed from the bound collection as well. A technique,
+            // emitter or affector is removed from inside its parent, which the collection cannot
+            // report, so the tree is refreshed by hand.
             if (_selectedItem is IEffectSystem nEffect)
             {
                 nEffect.RemoveItself();
@@ -803,6 +803,7 @@ namespace SEFEditor
             else if(_selectedItem is IEffectElement nElement)
             {
                 nElement.RemoveItself();
+                TreeView_EffectSystem.Items.Refresh();
             }
             else if(_selectedItem is ISSModelInstance nInstance)
             {

@@ -252,13 +252,11 @@ namespace Link
         }
 
         /// <summary>
-        /// Folds the angle into the range [0, 360), then clamps it to at most 180. For example, 400
-        /// becomes 40, -30 becomes 330 and then 180, and 270 becomes 180.
+        /// Clamps the angle to the range [0, 180]. For example, 400 and 270 become 180, and -30
+        /// becomes 0.
         /// </summary>
         public static double normalizeAngle(double angle)
         {
-            angle %= 360;               // [0, 360)
-            if (angle < 0) angle += 360; // [0, 360)
             if (angle > 180) angle = 180;// [0, 180]
             else if (angle < 0) angle = 0;
 
@@ -277,8 +275,7 @@ namespace Link
             double currentValue = Convert.ToDouble(value);
 
             // Maps 0 to 5000 altitude units linearly onto 0 to 180 degrees. For example, 2500
-            // gives 90. Values from 5000 to 10000 fold into 180 to 360, which the clamp holds at
-            // 180.
+            // gives 90. Values below 0 are held at 0, and values above 5000 at 180.
             double newValue = normalizeAngle((180 * currentValue) / 5000 );
  
 
