@@ -59,17 +59,18 @@ namespace PainterGL
 
         /// <summary>
         /// Whether the line closes back to its first vertex, stored as text in "IsLoop"; the
-        /// default is "false".
+        /// default is "false". The combo box shows "Да"/"Нет" for "true"/"false".
         /// </summary>
         public string SelectedIsLoop
         {
             set
             {
-                FigureProperties.Where(x => x.PropertyName == "IsLoop").FirstOrDefault().Value = value;
+                FigureProperties.Where(x => x.PropertyName == "IsLoop").FirstOrDefault().Value = value == "Да" ? "true" : value == "Нет" ? "false" : value;
             }
             get
             {
-                return FigureProperties?.Where(x => x.PropertyName == "IsLoop")?.FirstOrDefault()?.Value;
+                string value = FigureProperties?.Where(x => x.PropertyName == "IsLoop")?.FirstOrDefault()?.Value;
+                return value?.ToLower() == "true" ? "Да" : value?.ToLower() == "false" ? "Нет" : value;
             }
         }
 

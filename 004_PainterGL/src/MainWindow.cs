@@ -352,8 +352,9 @@ namespace PainterGL
             }
 
             // The new figure text is inserted at the end of the caret's line; if that line has no
-            // line break after it, nothing is inserted.
+            // line break after it, at the first line break.
             var find = editor.Text.IndexOf(Environment.NewLine, editor.CaretIndex);
+            if (find < 0) find = editor.Text.IndexOf(Environment.NewLine);
             if (find >= 0) 
             {
                 // The caret is moved forward by the inserted length so it stays after the text it
@@ -501,6 +502,7 @@ namespace PainterGL
         private void OpenGLWindow_SizeChanged(object sender, EventArgs e)
         {
             ChangeScale();
+            SetViewPort();
         }
 
 
@@ -580,12 +582,6 @@ namespace PainterGL
                 return;
             }
 
-            editor.IsEnabled = false;
-            editor.Text = string.Empty;
-            // The old figure is unloaded before the dialog opens, so cancelling leaves an empty,
-            // disabled editor.
-            OpenGLManager.Instance.UnloadFigure(ProjectInfo.ElementName);
-
             SaveFileDialog saveFile = new SaveFileDialog()
             {
                 Filter = "(*.gle) | *.gle",
@@ -599,6 +595,12 @@ namespace PainterGL
             // right away.
             if (createFile.HasValue && (bool)createFile && saveFile.FileName != null)
             {
+                // The old figure is unloaded only once a file is chosen, so cancelling keeps the
+                // open project.
+                editor.IsEnabled = false;
+                editor.Text = string.Empty;
+                OpenGLManager.Instance.UnloadFigure(ProjectInfo.ElementName);
+
                 editor.Text = DefaultPage;
 
                 FileStream stream = File.Create(saveFile.FileName);
@@ -1260,6 +1262,22 @@ namespace PainterGL
             {
                 prop = "Группа";
             }
+            else if (name == "Content")
+            {
+                prop = "Текст";
+            }
+            else if (name == "FontSize")
+            {
+                prop = "Размер шрифта";
+            }
+            else if (name == "Font")
+            {
+                prop = "Шрифт";
+            }
+            else if (name == "FontStyle")
+            {
+                prop = "Стиль шрифта";
+            }
            
             return prop;
         }
@@ -1308,6 +1326,9 @@ namespace PainterGL
             }
             while (iFind > 0)
             {
+                // Nested tags opened after the first closing tag are counted too.
+                if (indexLineSearch > indexEndLine && editor.GetLineText(indexLineSearch).IndexOf("<" + figure.FigureType) > 0)
+                    iFind++;
                 if (editor.GetLineText(indexLineSearch).IndexOf("</" + figure.FigureType + ">") > 0)
                     iFind--;
                 indexLineSearch++;
@@ -1371,6 +1392,7 @@ namespace PainterGL
                 GLImage image = treeView.SelectedItem as GLImage;
                 image.Source=(openFile.FileName);
                 ChangeFigureInXML(image);
+                dataGrid.Items.Refresh();
             }
         }
 
@@ -1476,7 +1498,10 @@ namespace PainterGL
 
         private void SetFocusAfterRefreshTreeView(Figure figure)
         {
-            if (figure.SelectedGroup != null)
+            // A vertex is not among the top-level items: its shape takes the focus.
+            if (figure is GLPolypoint point)
+                SetFocusAfterRefreshTreeView(point.ParentPoly);
+            else if (figure.SelectedGroup != null)
             {
                 Figure root = figure.SelectedGroup.FindRootGroup();
                 // Containers of nested items exist only after the root group is expanded, so the
