@@ -598,7 +598,6 @@ namespace PainterGL
                 // The old figure is unloaded only once a file is chosen, so cancelling keeps the
                 // open project.
                 editor.IsEnabled = false;
-                editor.Text = string.Empty;
                 OpenGLManager.Instance.UnloadFigure(ProjectInfo.ElementName);
 
                 editor.Text = DefaultPage;
