@@ -102,17 +102,18 @@ public class OpenGLTests
 
 		var text = Element<IOpenGLText>(figure, "t");
 		Assert.Equal(("Bye", 45d), (text.GetContent(), text.GetRotateAngle()));
+		Element<IOpenGLPolygon>(figure, "pg").ClearPoints();
 		figure.Draw();
 		OpenGLManager.Instance.DrawAxes();
 	}
 
-	// Draws the figure with one of Gl's entry points swapped for a recording one, then puts it back.
-	static void DrawRecording<T>(IOpenGLFigure figure, ref T entry, T recorder)
+	// Runs the action with one of Gl's entry points swapped for a recording one, then puts it back.
+	static void Recording<T>(ref T entry, T recorder, Action action)
 	{
 		RuntimeHelpers.RunClassConstructor(typeof(Gl).TypeHandle);
 		T old = entry;
 		entry = recorder;
-		try { figure.Draw(); }
+		try { action(); }
 		finally { entry = old; }
 	}
 
@@ -122,7 +123,7 @@ public class OpenGLTests
 		OpenGLManager.Instance.LoadFigure("scaled", "<Control><Group ID='g' ScaleX='2'><Point/><Point/><Point/></Group></Control>");
 		IOpenGLFigure figure = OpenGLManager.Instance.CreateFigure("scaled");
 		var scales = new List<double>();
-		DrawRecording(figure, ref Gl.Delegates.glScaled, (x, y, z) => scales.Add(x));
+		Recording(ref Gl.Delegates.glScaled, (x, y, z) => scales.Add(x), figure.Draw);
 		Assert.Single(scales, 2d);
 	}
 
@@ -133,8 +134,18 @@ public class OpenGLTests
 		IOpenGLFigure figure = OpenGLManager.Instance.CreateFigure("coloured");
 		Element<IOpenGLText>(figure, "t").SetColor(255, 128, 0, 64);
 		var colours = new List<(float, float, float, float)>();
-		DrawRecording(figure, ref Gl.Delegates.glColor4f, (r, g, b, a) => colours.Add((r, g, b, a)));
+		Recording(ref Gl.Delegates.glColor4f, (r, g, b, a) => colours.Add((r, g, b, a)), figure.Draw);
 		Assert.Equal(new[] { (128 / 255f, 0f, 64 / 255f, 1f) }, colours);
+	}
+
+	[Fact]
+	public void NewFontReservesAListForEachOutlinedGlyph()
+	{
+		OpenGLManager.Instance.LoadFigure("font", "<Control><Text ID='t'/></Control>");
+		var text = Element<IOpenGLText>(OpenGLManager.Instance.CreateFigure("font"), "t");
+		var ranges = new List<int>();
+		Recording(ref Gl.Delegates.glGenLists, range => { ranges.Add(range); return 0; }, () => text.SetFont("Font " + Guid.NewGuid()));
+		Assert.Equal(new[] { 1104 }, ranges);
 	}
 
 	[Fact]

@@ -24,15 +24,16 @@ namespace OpenGL {
 
 				// Needs a current OpenGL device context; the lists are created in whatever context
 				// is current at first request.
-				IntPtr fnt = this.CreateFont().ToHfont();
+				IntPtr fnt;
+				using (Font font = this.CreateFont())
+					fnt = font.ToHfont();
 				IntPtr hDC = Wgl.wglGetCurrentDC();
-				// Reserves 255 list names, while wglUseFontOutlinesW below is asked for 1104
-				// glyphs starting at FontAddress.
-				this.FontAddress = Gl.glGenLists(255);
+				// Reserves one list name for each of the 1104 glyphs that wglUseFontOutlinesW below
+				// builds starting at FontAddress.
+				this.FontAddress = Gl.glGenLists(1104);
 				IntPtr tmp = Gdi.SelectObject(hDC, fnt);
 
-				// On failure the method returns early, so the old font stays selected and the GDI
-				// font handle is not deleted.
+				// On failure too, the old font is selected again and the GDI font handle deleted.
 				if (!Wgl.wglUseFontOutlinesW(
 					hDC,
 					0,
@@ -41,8 +42,11 @@ namespace OpenGL {
 					0.0f,	//chord tolerance 
 					0.2f,	//extrusion
 					(int)FontProperties.WGL_FONT_POLYGONS,
-					FontCollection.GLYPH)) 
+					FontCollection.GLYPH)) {
+					Gdi.SelectObject(hDC, tmp);
+					Gdi.DeleteObject(fnt);
 					return;
+				}
 				Gdi.SelectObject(hDC, tmp);
 				Gdi.DeleteObject(fnt);
 			}

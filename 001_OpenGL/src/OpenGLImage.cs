@@ -84,11 +84,10 @@ namespace OpenGL {
 		}
 
 		/// <summary>
-		/// Any load error is swallowed, leaving the previous texture image and hasAlpha as they
-		/// were, while source already holds the new name.
+		/// Any load error is swallowed, leaving the previous texture image, hasAlpha and source as
+		/// they were.
 		/// </summary>
 		public void SetSource(string filename) {
-			source = filename;
 			try {
 				System.Drawing.Bitmap ImgF = new System.Drawing.Bitmap(filename);
 				// Only 32bpp ARGB is uploaded with alpha; every other pixel format is uploaded as
@@ -119,6 +118,7 @@ namespace OpenGL {
 				//Освобождаем ресурсы
 				ImgF.UnlockBits(bitmapdata);
 				ImgF.Dispose();
+				source = filename;
 			} catch { }
 		}
 

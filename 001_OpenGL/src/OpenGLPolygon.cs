@@ -92,14 +92,18 @@ namespace OpenGL {
 		/// Рисуем полигон
 		/// </summary>
 		public void Draw() {
+			// An empty list, e.g. after ClearPoints, draws nothing, because the transform below
+			// reads points[0].
+			if (points.Count == 0)
+				return;
+
 			Gl.glDisable(Gl.GL_DEPTH_TEST);
 			Gl.glDisable(Gl.GL_TEXTURE_2D);
 			Gl.glFrontFace(Gl.GL_CCW);
 
 			Gl.glPushMatrix();
 
-			// Throws when the point list is empty, e.g. after ClearPoints; rotation and scale act
-			// relative to the first vertex.
+			// Rotation and scale act relative to the first vertex.
 			Gl.glTranslated(points[0].X, points[0].Y, zIndex);
 
 			PushRotate(this);

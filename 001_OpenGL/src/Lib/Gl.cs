@@ -252,10 +252,14 @@ namespace OpenGL.Lib
                     startInfo.FileName = path;
                     // A missing file raises Win32Exception or FileNotFoundException, and either
                     // one moves on to the next path.
-                    var process = Process.Start(startInfo);
-                    // The first path that starts wins, and only its first output line is used, for
-                    // example "Linux".
-                    return process.StandardOutput.ReadLine().Trim();
+                    using (var process = Process.Start(startInfo))
+                    {
+                        // The first path that starts wins, and only its first output line is used,
+                        // for example "Linux"; the process is waited for and then disposed.
+                        string kernel = process.StandardOutput.ReadLine().Trim();
+                        process.WaitForExit();
+                        return kernel;
+                    }
                 }
                 catch (FileNotFoundException)
                 {
