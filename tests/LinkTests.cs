@@ -44,6 +44,9 @@ public class LinkTests
 			Assert.Equal("Высота = " + altitude.ToString("F3"), Text("adce7e4c-7961-4bb7-ac69-4c70abb84ee1"));
 			Assert.Equal(angle, link.figureArrow.GetOpenGLElement("e74dbf6e-0a2e-463e-8786-640db71e4093").GetInterfaceFromPtr<IOpenGLElement>().GetRotateAngle(), 6);
 		}
+
+		link.Release();
+		Assert.False(manager.IsExistInstance("TypeLib.Talmerel.IConsole", "Talmerel.Console.Dispatcher", "Console"));
 	}
 
 	[Fact]
@@ -54,5 +57,6 @@ public class LinkTests
 		link.Initialize(Loader.Ptr(manager), Loader.Ptr(TalmerelManager.Log), IntPtr.Zero);
 		Assert.False(engine.IsStarted);
 		Assert.Null(link.figure);
+		link.Release();
 	}
 }

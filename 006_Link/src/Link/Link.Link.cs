@@ -220,9 +220,9 @@ namespace Link
 
 		public void Release()
 		{
-			// Ends the whole host process rather than only this plug-in; nothing after this call
-			// runs.
-			System.Environment.Exit(0);
+			// Frees the callbacks and the modules this plug-in created; there are none when
+			// Initialize returned before the variables were built.
+			_variables?.Release();
 		}
 
 
