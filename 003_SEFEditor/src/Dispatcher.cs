@@ -63,12 +63,12 @@ namespace SEFEditor
         }
 
         /// <summary>
-        /// Assumes Initialize ran far enough to create both objects.
+        /// Needs a prior Initialize; the window exists only when the globals initialized.
         /// </summary>
         public void Release()
         {
             _variables.Release();
-            _editorWindow.Close();
+            _editorWindow?.Close();
         }
 
         /// <summary>

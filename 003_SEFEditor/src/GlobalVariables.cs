@@ -104,11 +104,11 @@ namespace SEFEditor
                 return;
             }
             _environment.SetChannel(_channel);
-            // Surface is fetched directly from the instance manager and bound to the same channel
-            // as the environment.
+            // Surface is fetched directly from the instance manager and, when there is one, bound
+            // to the same channel as the environment.
             IntPtr surface = InstanceManager.GetInstance("TypeLib.Talmerel.ISurface", "Talmerel.Surface.Dispatcher", "Surface");
             _surface = surface.GetInterfaceFromPtr<ISurface>();
-            _surface.SetChannel(_channel);
+            _surface?.SetChannel(_channel);
         }
 
         public ISpecialEffects SpecialEffects => _iSpecialEffects;

@@ -289,6 +289,7 @@ namespace SEFEditor
                 // Only one loaded model is kept. The previous instance is disposed before the next
                 // one is created.
                 _curInstance?.Dispose();
+                _curInstance = null;
 
                 // The counter makes each scene name unique. It goes up only after an instance has
                 // been created successfully.
@@ -793,6 +794,8 @@ namespace SEFEditor
             if (_selectedItem is IEffectSystem nEffect)
             {
                 nEffect.RemoveItself();
+                SelectedItem = null;
+                _selectedEffectSystem = null;
                 Effects.Remove(nEffect);
             }
             else if (_selectedItem is IEffectTechnique nTechnique)

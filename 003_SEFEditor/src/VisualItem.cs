@@ -53,7 +53,7 @@ namespace SEFEditor
             }
             if (_childs.Remove(item))
             {
-                _element.RemoveChild(_element);
+                _element.RemoveChild(item.EffectElement);
                 return true;
             }
             else return false;
