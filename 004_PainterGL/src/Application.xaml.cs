@@ -44,9 +44,8 @@ namespace PainterGL
             }
             else
             {
-                // Any label other than bold or italic converts back to "Strikeout", so the round
-                // trip of "Regular" does not return "Regular".
-                return "Strikeout";
+                // Any label other than bold or italic converts back to "Regular".
+                return "Regular";
             }
         }
     }

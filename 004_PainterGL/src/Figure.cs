@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -169,15 +170,15 @@ namespace PainterGL
 
 		/// <summary>
 		/// Writes one self-closing element on a new indented line, with each property as an
-		/// attribute in list order. Values are not escaped, so a quote in a value breaks the
-		/// markup.
+		/// attribute in list order. Values are escaped, so a quote in a value keeps the markup
+		/// whole.
 		/// </summary>
 		public virtual void CreateFigureStringForXml(StringBuilder str, string spaces = "")
         {
 			str.AppendLine().Append(Tab).Append(spaces).Append("<" + FigureType + " ");
             for (int i = 0; i < FigureProperties.Count; i++)
             {
-                str.Append(FigureProperties[i].PropertyName + "=\"" + FigureProperties[i].Value + "\" ");
+                str.Append(FigureProperties[i].PropertyName + "=\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\" ");
             }
             str.Append("/>");
         }
@@ -187,7 +188,7 @@ namespace PainterGL
             str.Append(Spaces).Append("<" + FigureType + " ");
             for (int i = 0; i < FigureProperties.Count; i++)
             {
-                str.Append(FigureProperties[i].PropertyName + "=\"" + FigureProperties[i].Value + "\" ");
+                str.Append(FigureProperties[i].PropertyName + "=\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\" ");
             }
             // Unlike the XML export, this form puts the line break after the element.
             str.Append("/>\r\n");

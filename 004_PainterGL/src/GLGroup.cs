@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Security;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Collections.ObjectModel;
@@ -32,11 +33,11 @@ namespace PainterGL
 
         public override void CreateFigureStringForXml(StringBuilder str, string spaces = "")
         {
-            // Every property is written as an attribute, in collection order, with no escaping, so
-            // a quote in a value breaks the markup.
+            // Every property is written as an attribute, in collection order, escaped, so a quote
+            // in a value keeps the markup whole.
             str.AppendLine().Append(Tab).Append(spaces).Append("<" + FigureType + " ");
             for (int i = 0; i < FigureProperties.Count; i++)
-                str.Append(FigureProperties[i].PropertyName + "=\"" + FigureProperties[i].Value + "\" ");
+                str.Append(FigureProperties[i].PropertyName + "=\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\" ");
             str.Append(">");
             if (Figures != null)
                 foreach (Figure fig in Figures)
@@ -56,7 +57,7 @@ namespace PainterGL
         {
             str.Append(Spaces).Append("<" + FigureType + " ");
             for (int i = 0; i < FigureProperties.Count; i++)
-                str.Append(FigureProperties[i].PropertyName + "=\"" + FigureProperties[i].Value + "\" ");
+                str.Append(FigureProperties[i].PropertyName + "=\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\" ");
             str.Append(">\r\n");
             foreach (Figure fig in Figures)
             {

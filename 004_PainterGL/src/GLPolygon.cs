@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Controls;
@@ -87,15 +88,15 @@ namespace PainterGL
         }
         /// <summary>
         /// Writes an opening tag carrying every property as an attribute, one self-closing child
-        /// tag per vertex indented one Tab deeper, then the closing tag. Values are inserted
-        /// without escaping, so a quote in a value ends up inside the attribute text.
+        /// tag per vertex indented one Tab deeper, then the closing tag. Values are escaped, so
+        /// a quote in a value stays inside the attribute text.
         /// </summary>
         public override void CreateFigureStringForXml(StringBuilder str, string spaces = "")
         {
             str.AppendLine().Append(Tab).Append(spaces).Append("<" + FigureType);
             for (int i = 0; i < FigureProperties.Count; i++)
             {
-                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + FigureProperties[i].Value + "\"");
+                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\"");
             }
 
             str.Append(">");
@@ -104,7 +105,7 @@ namespace PainterGL
                 str.AppendLine().Append(Tab).Append(Tab).Append(spaces).Append("<" + PolyPoints[i].FigureType + " ");
                 for (int j = 0; j < PolyPoints[i].FigureProperties.Count; j++)
                 {
-                    str.Append(PolyPoints[i].FigureProperties[j].PropertyName + "=" + "\"" + PolyPoints[i].FigureProperties[j].Value + "\" ");
+                    str.Append(PolyPoints[i].FigureProperties[j].PropertyName + "=" + "\"" + SecurityElement.Escape(PolyPoints[i].FigureProperties[j].Value) + "\" ");
                 }
                 str.Append("/>");
             }
@@ -120,7 +121,7 @@ namespace PainterGL
             str.Append(Spaces).Append("<" + FigureType);
             for (int i = 0; i < FigureProperties.Count; i++)
             {
-                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + FigureProperties[i].Value + "\"");
+                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\"");
             }
 
             str.Append(">\r\n");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Controls;
@@ -91,7 +92,7 @@ namespace PainterGL
 
         /// <summary>
         /// Writes the polyline tag with all properties as attributes, then one self-closing child
-        /// tag per vertex one Tab deeper, then the closing tag. Values are not escaped.
+        /// tag per vertex one Tab deeper, then the closing tag. Values are escaped.
         /// </summary>
         public override void CreateFigureStringForXml(StringBuilder str, string spaces = "")
         {
@@ -99,7 +100,7 @@ namespace PainterGL
             for (int i = 0; i < FigureProperties.Count; i++)
             {
                 //для полилинии
-                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + FigureProperties[i].Value + "\"");
+                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\"");
             }
 
             str.Append(">");
@@ -109,7 +110,7 @@ namespace PainterGL
                 str.AppendLine().Append(Tab).Append(Tab).Append(spaces).Append("<" + PolyPoints[i].FigureType + " ");
                 for (int j = 0; j < PolyPoints[i].FigureProperties.Count; j++)
                 {
-                    str.Append(PolyPoints[i].FigureProperties[j].PropertyName + "=" + "\"" + PolyPoints[i].FigureProperties[j].Value + "\" ");
+                    str.Append(PolyPoints[i].FigureProperties[j].PropertyName + "=" + "\"" + SecurityElement.Escape(PolyPoints[i].FigureProperties[j].Value) + "\" ");
                 }
                 str.Append("/>");
             }
@@ -124,7 +125,7 @@ namespace PainterGL
             str.Append(Spaces).Append("<" + FigureType);
             for (int i = 0; i < FigureProperties.Count; i++)
             {
-                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + FigureProperties[i].Value + "\"");
+                str.Append(" " + FigureProperties[i].PropertyName + "=" + "\"" + SecurityElement.Escape(FigureProperties[i].Value) + "\"");
             }
 
             str.Append(">\r\n");

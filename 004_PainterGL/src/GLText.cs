@@ -54,7 +54,7 @@ namespace PainterGL
                 new FigureProperty() { PropertyName = "ZIndex", Value = ZIndex, RussianPropertyName = "Порядок отрисовки (>=0)" },
                 new FigureProperty() { PropertyName = "Color", Value = "000000", RussianPropertyName = "Цвет" },
                 new FigureProperty() { PropertyName = "Rotate", Value = "0 0 0", RussianPropertyName = "Угол поворота" },
-                new FigureProperty() { PropertyName = "FontStyle", Value = "Strikeout", RussianPropertyName = "Стиль шрифта" },
+                new FigureProperty() { PropertyName = "FontStyle", Value = "Regular", RussianPropertyName = "Стиль шрифта" },
                 new FigureProperty() { PropertyName = "Font", Value = "Arial", RussianPropertyName = "Шрифт" },
                 new FigureProperty() { PropertyName = "Group", Value = "", RussianPropertyName = "Группа" }
             };

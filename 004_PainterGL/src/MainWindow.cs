@@ -394,7 +394,7 @@ namespace PainterGL
             Gl.glLoadIdentity();
             
             // Задание режима удаления граней
-            Gl.glCullFace(Gl.GL_FRONT_FACE);
+            Gl.glCullFace(Gl.GL_BACK);
 
             // Включение режима скрытия невидимых граней
             Gl.glEnable(Gl.GL_CULL_FACE);
@@ -652,7 +652,7 @@ namespace PainterGL
                 ProjectInfo.SetFileName(openFile.FileName);
                 if (ProjectInfo.FileName != null)
                 {
-                    FileStream stream = File.Open(ProjectInfo.FileName, FileMode.Open);
+                    FileStream stream = File.Open(ProjectInfo.FileName, FileMode.Open, FileAccess.Read);
                     StreamReader reader = new StreamReader(stream);
                     editor.Text = reader.ReadToEnd();
                     reader.Close();
@@ -768,8 +768,8 @@ namespace PainterGL
         /// </summary>
         private bool CheckToSaveFile()
         {
-            // Returns false only when the user cancels or closes the dialog, and callers then
-            // abort their action; choosing Yes saves first, then continues.
+            // Returns false when the user cancels or closes the dialog, and callers then abort
+            // their action; choosing Yes saves first, and continues only if the save went through.
             if (ProjectInfo.IsChangeText == true)
             {
                 MessageBoxResult result = System.Windows.MessageBox.Show("Файл был изменен! Хотите ли вы сохранить изменения?", "Сообщение", MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
@@ -781,7 +781,7 @@ namespace PainterGL
                         return true;
                     case MessageBoxResult.Yes:
                         CommandBinding_ExecutedSave(null, null);
-                        return true;
+                        return !ProjectInfo.IsChangeText;
                     default:
                         return false;
                 }
@@ -1497,6 +1497,9 @@ namespace PainterGL
 
         private void SetFocusAfterRefreshTreeView(Figure figure)
         {
+            // A refresh or re-sort regenerates the containers later; they are generated now, so
+            // the lookups below find them.
+            this.treeView.UpdateLayout();
             // A vertex is not among the top-level items: its shape takes the focus.
             if (figure is GLPolypoint point)
                 SetFocusAfterRefreshTreeView(point.ParentPoly);

@@ -17,7 +17,7 @@ namespace PainterGL.OpenGL
         public const int GL_LINE_SMOOTH = 0x0B20;
         public const int GL_POLYGON_SMOOTH = 0x0B41;
         public const int GL_CULL_FACE = 0x0B44;
-        public const int GL_FRONT_FACE = 0x0B46;
+        public const int GL_BACK = 0x0405;
         public const int GL_DEPTH_TEST = 0x0B71;
         public const int GL_POINT_SMOOTH_HINT = 0x0C51;
         public const int GL_LINE_SMOOTH_HINT = 0x0C52;
