@@ -41,9 +41,9 @@ namespace OpenGL.XML
 			/// Parsed into Stroke on assignment; bad text gives opaque black.
 			/// </summary>
 			[Attribute("Stroke", Default = "000000FF")]
-			public string Value { set { Stroke = GetColor(value); } }
+			public string StrokeStr { set { Stroke = GetColor(value); } }
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			public IRotate Rotate { get; private set; }
 
 			[Attribute("ScaleX", Default = "1")]

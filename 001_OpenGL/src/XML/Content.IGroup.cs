@@ -32,7 +32,7 @@ namespace OpenGL.XML
 			/// attribute or its default is applied.
 			/// </summary>
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			public IRotate Rotate { get; private set; }
 			/// <summary>
 			/// Names the enclosing group by string; empty means no group.

@@ -41,7 +41,7 @@ namespace OpenGL.XML
 			[Attribute("ScaleY", Default = "1")]
 			public float ScaleY { get; private set; }
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			[Attribute("Group", Default = "")]
 			public string Group { get; private set; }
 			public IRotate Rotate { get; private set; }

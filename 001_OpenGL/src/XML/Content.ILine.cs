@@ -27,7 +27,7 @@ namespace OpenGL.XML
 			/// the same.
 			/// </summary>
 			[Attribute("Stroke", Default = "000000FF")]
-			public string Value { set { Stroke = GetColor(value); } }
+			public string StrokeStr { set { Stroke = GetColor(value); } }
 			[Attribute("Name", Default = "")]
 			public string Name { get; private set; }
 			[Attribute("ID", Default = "")]
@@ -36,7 +36,7 @@ namespace OpenGL.XML
 			/// The default "0 0 0" parses to zero angle about the origin.
 			/// </summary>
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			[Attribute("ZIndex", Default = "0")]
 			public double ZIndex { get; private set; }
 

@@ -29,13 +29,13 @@ namespace OpenGL.XML
 			/// Parsed into Color when assigned, so Color stays null until this setter runs.
 			/// </summary>
 			[Attribute("Color", Default = "000000FF")]
-			public string Value { set { Color = GetColor(value); } }
+			public string ColorStr { set { Color = GetColor(value); } }
 			public IColor Color { get; private set; }
 			/// <summary>
 			/// Rotation text is parsed into Rotate on assignment.
 			/// </summary>
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			public IRotate Rotate { get; private set; }
 			[Attribute("Group", Default = "")]
 			public string Group { get; private set; }

@@ -19,7 +19,7 @@ namespace OpenGL.XML
 			/// Parsed into Fill on assignment; the default is opaque black.
 			/// </summary>
 			[Attribute("Fill", Default = "000000FF")]
-			public string Value { set { Fill = GetColor(value); } }
+			public string FillStr { set { Fill = GetColor(value); } }
 			[Attribute("ZIndex", Default = "0")]
 			public double ZIndex { get; private set; }
 			public IColor Fill { get; private set; }
@@ -28,7 +28,7 @@ namespace OpenGL.XML
 			[Attribute("ID", Default = "")]
 			public string ID { get; private set; }
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			public IRotate Rotate { get; private set; }
 
 			[Attribute("ScaleX", Default = "1")]

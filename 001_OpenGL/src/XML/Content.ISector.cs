@@ -43,9 +43,9 @@ namespace OpenGL.XML
 			/// Parsed into Fill on assignment; bad text gives opaque black.
 			/// </summary>
 			[Attribute("Fill", Default = "000000FF")]
-			public string Value { set { Fill = GetColor(value); } }
+			public string FillStr { set { Fill = GetColor(value); } }
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			public IRotate Rotate { get; private set; }
 
 			[Attribute("ScaleX", Default = "1")]

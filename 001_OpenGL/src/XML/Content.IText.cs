@@ -43,9 +43,9 @@ namespace OpenGL.XML
 			[Attribute("ZIndex", Default = "0")]
 			public double ZIndex { get; private set; }
 			[Attribute("Color", Default = "000000FF")]
-			public string Value { set { Color = GetColor(value); } }
+			public string ColorStr { set { Color = GetColor(value); } }
 			[Attribute("Rotate", Default = "0 0 0")]
-			public string Value1 { set { Rotate = GetRotate(value); } }
+			public string RotateStr { set { Rotate = GetRotate(value); } }
 			[Attribute("Group", Default = "")]
 			public string Group { get; private set; }
 			public IRotate Rotate { get; private set; }
