@@ -22,7 +22,7 @@ namespace OpenGL {
 			List<OpenGLElement> tr = new List<OpenGLElement>();
 			ReadContent(file.Content, tr);
 			// Only the top level is sorted; group children keep their read order.
-			SortTree1(tr);
+			SortDrawTree(tr);
 		}
 
 		private void SortTree(List<OpenGLElement> tree) {
@@ -37,7 +37,7 @@ namespace OpenGL {
 			}
 		}
 
-		private void SortTree1(List<OpenGLElement> tree) {
+		private void SortDrawTree(List<OpenGLElement> tree) {
 			tree.Sort();
 			foreach (OpenGLElement item in tree)
 				drawTree.Add(item);
@@ -93,7 +93,6 @@ namespace OpenGL {
 					elementTree.Add(gr);
 					//Перебор всего уровня <Group>
 					this.ReadContent(item as OpenGL.XML.Content, gr.elements);
-					elementTree.Max(x => x.GetZIndex());
 				}
 		}
 
