@@ -28,16 +28,16 @@ namespace OpenGL {
 				using (Font font = this.CreateFont())
 					fnt = font.ToHfont();
 				IntPtr hDC = Wgl.wglGetCurrentDC();
-				// Reserves one list name for each of the 1104 glyphs that wglUseFontOutlinesW below
+				// Reserves one list name for each glyph of GLYPH that wglUseFontOutlinesW below
 				// builds starting at FontAddress.
-				this.FontAddress = Gl.glGenLists(1104);
+				this.FontAddress = Gl.glGenLists(FontCollection.GLYPH.Length);
 				IntPtr tmp = Gdi.SelectObject(hDC, fnt);
 
 				// On failure too, the old font is selected again and the GDI font handle deleted.
 				if (!Wgl.wglUseFontOutlinesW(
 					hDC,
 					0,
-					1104,
+					FontCollection.GLYPH.Length,
 					this.FontAddress,
 					0.0f,	//chord tolerance 
 					0.2f,	//extrusion

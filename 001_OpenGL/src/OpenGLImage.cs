@@ -89,16 +89,16 @@ namespace OpenGL {
 		/// </summary>
 		public void SetSource(string filename) {
 			try {
-				System.Drawing.Bitmap ImgF = new System.Drawing.Bitmap(filename);
+				System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(filename);
 				// Only 32bpp ARGB is uploaded with alpha; every other pixel format is uploaded as
 				// 24-bit BGR; the bits are locked in the uploaded format, so GDI+ converts them.
-				if (ImgF.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb)
+				if (bitmap.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb)
 					this.hasAlpha = true;
 				else 
 					this.hasAlpha = false;
-				System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, ImgF.Width, ImgF.Height);
+				System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height);
 				System.Drawing.Imaging.BitmapData bitmapdata;
-				bitmapdata = ImgF.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, this.hasAlpha ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+				bitmapdata = bitmap.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, this.hasAlpha ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
 				//Открываем изображение
 				//Создаём текстуру
@@ -109,15 +109,15 @@ namespace OpenGL {
 				Gl.glTexImage2D(Gl.GL_TEXTURE_2D,
 					0,
 					this.hasAlpha ? 4 : Gl.GL_RGB8,
-					ImgF.Width,
-					ImgF.Height,
+					bitmap.Width,
+					bitmap.Height,
 					0,
 					this.hasAlpha ? Gl.GL_BGRA : Gl.GL_BGR,
 					Gl.GL_UNSIGNED_BYTE,
 					bitmapdata.Scan0);
 				//Освобождаем ресурсы
-				ImgF.UnlockBits(bitmapdata);
-				ImgF.Dispose();
+				bitmap.UnlockBits(bitmapdata);
+				bitmap.Dispose();
 				source = filename;
 			} catch { }
 		}

@@ -91,7 +91,7 @@ namespace OpenGL {
 			PushRotate(this);
 			Gl.glScaled(scaleX, scaleY, zIndex);
 
-			Gl.glColor4f(r, g, b, a); ;
+			Gl.glColor4f(r, g, b, a);
 			Gl.glLineWidth(strokeThickness);
 			Gl.glBegin(Gl.GL_LINES);
 			Gl.glVertex3d(0, 0, zIndex);
@@ -102,7 +102,7 @@ namespace OpenGL {
 
 			PopRotate();
 
-			Gl.glPopMatrix(); ;
+			Gl.glPopMatrix();
 
 		}
 

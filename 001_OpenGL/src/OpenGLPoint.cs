@@ -41,7 +41,7 @@ namespace OpenGL {
 
 			PushRotate(this);
 
-			Gl.glColor4f(r, g, b, a); ;
+			Gl.glColor4f(r, g, b, a);
 			Gl.glPointSize(size);
 			Gl.glBegin(Gl.GL_POINTS);
 			Gl.glVertex3d(0, 0, zIndex);

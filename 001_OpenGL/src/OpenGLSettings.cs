@@ -15,9 +15,8 @@ namespace OpenGL
     {
         public static void Push()
         {
-            // -1 sets every mask bit, so all attribute groups are saved. Each Push must be matched
-            // by a Pop.
-            Gl.glPushAttrib(-1);
+            // Every attribute group is saved. Each Push must be matched by a Pop.
+            Gl.glPushAttrib(Gl.GL_ALL_ATTRIB_BITS);
         }
 
         public static void Pop()
