@@ -148,12 +148,12 @@ namespace Talmerel.Maintance
 			return GetIModule<IPipeline>("TypeLib.Talmerel.IPipeline", "Talmerel.Pipeline.Pipeline", name);
 		}
 
-		public IClusterRender GetIIClusterRender()
+		public IClusterRender GetIClusterRender()
         {
-			return GetIModule<IClusterRender>("TypeLib.Talmerel.IClusterRender", "Talmerel.ClusterRender.ClusterRender", "ClusterRender"); ;
+			return GetIModule<IClusterRender>("TypeLib.Talmerel.IClusterRender", "Talmerel.ClusterRender.ClusterRender", "ClusterRender");
         }
 
-        public IVariable GetIIVariable()
+        public IVariable GetIVariable()
         {
 			return GetIModule<IVariable>("TypeLib.Talmerel.IVariable", "Talmerel.Variable", "Variable");
 		}
@@ -188,7 +188,7 @@ namespace Talmerel.Maintance
 			return GetIModule<IEnvironment>("TypeLib.Talmerel.IEnvironment", "Talmerel.Environment", "Environment");
 		}
 
-		public ISurface GetIISurface(String name)
+		public ISurface GetISurface(String name)
         {
 			return GetIModule<ISurface>("TypeLib.Talmerel.ISurface", "Talmerel.Surface.Dispatcher", name);
 		}
@@ -233,7 +233,7 @@ namespace Talmerel.Maintance
 			return GetIModule<ISceneEngine>("TypeLib.Talmerel.ISceneEngine", "Talmerel.Scene.Dispatcher", name);
 		}
 
-		public ILogo GetIILogo(string name)
+		public ILogo GetILogo(string name)
 		{
 			return GetIModule<ILogo>("TypeLib.Talmerel.ILogo", "Talmerel.Logo.Dispatcher", name);
 		}
@@ -248,7 +248,7 @@ namespace Talmerel.Maintance
 			return GetIModule<IWindow>("TypeLib.Talmerel.IWindow", "Talmerel.Window.Main", name);
 		}
 
-		public IChannel GetIIChannel(string name)
+		public IChannel GetIChannel(string name)
 		{
 			return GetIModule<IChannel>("TypeLib.Talmerel.IChannel", "Talmerel.Channel", name);
 		}
@@ -564,7 +564,7 @@ namespace Talmerel.Maintance
             }
         }
 
-		public void BindGrapEnCommand(CallBackFunctionArg1 callback, GraphEnTypes type)
+		public void BindGraphEnCommand(CallBackFunctionArg1 callback, GraphEnTypes type)
 		{
 			lock(_locker1)
 			{
@@ -584,7 +584,7 @@ namespace Talmerel.Maintance
 		/// One native pointer is shared by all the given types. A null types array throws only
 		/// after the callback has already been pinned.
 		/// </summary>
-		public void BindGrapEnCommand(CallBackFunctionArg1 callback, GraphEnTypes[] types)
+		public void BindGraphEnCommand(CallBackFunctionArg1 callback, GraphEnTypes[] types)
 		{
 			lock (_locker1)
 			{
