@@ -145,7 +145,7 @@ namespace Link
 		{
             _variables = variables;
 
-            Channel1 = _variables.Engine.GetChannel((UInt32)0);
+            Channel1 = _variables.Engine.GetChannel(0);
             Channel2 = _variables.Engine.GetChannelByIndex(1);
 
             Window1 = _variables.Engine.GetWindowByIndex(0);
@@ -295,12 +295,12 @@ namespace Link
         /// Returns false only when the value cannot be converted to double. An unknown id or a
         /// non-text element leaves the text unchanged and still returns true.
         /// </summary>
-        private bool SetNewValueInText(string id, Parameter paremeter, object value, IOpenGLFigure figure)
+        private bool SetNewValueInText(string id, Parameter parameter, object value, IOpenGLFigure figure)
         {
             IOpenGLElement element = PtrHelper.GetInterfaceFromPtr<IOpenGLElement>(figure.GetOpenGLElement(id));
 
 
-            switch (paremeter)
+            switch (parameter)
             {
                 case Parameter.Altitude:
                     try
