@@ -15,7 +15,7 @@ namespace SEFEditor
         /// <summary>
         /// A float literal widened to double, so the stored value is not exactly 3e-5.
         /// </summary>
-        const double SENSATION = 0.00003f;
+        const double SENSITIVITY = 0.00003f;
         const double TORADIANS = Math.PI / 180;
 
         TypeLib.Talmerel.Items.Vector3d _position;
@@ -43,7 +43,7 @@ namespace SEFEditor
             _right = Vector3d.GetVector(0, 0, 1);
             _worldUp = Vector3d.GetVector(0, 1, 0);
             _zoom = 1;
-            _mouseSensitivity = SENSATION;
+            _mouseSensitivity = SENSITIVITY;
         }
 
         /// <summary>
@@ -52,27 +52,27 @@ namespace SEFEditor
         /// </summary>
         public void ProcessKeyboard(State state, double delta)
         {
-            double velosity = _movementSpeed * delta;
+            double velocity = _movementSpeed * delta;
             switch (state)
             {
                 case State.MoveForward:
                     {
-                        _position += _front * velosity;
+                        _position += _front * velocity;
                         break;
                     }
                 case State.MoveBackward:
                     {
-                        _position -= _front * velosity;
+                        _position -= _front * velocity;
                         break;
                     }
                 case State.MoveLeft:
                     {
-                        _position -= _right * velosity;
+                        _position -= _right * velocity;
                         break;
                     }
                 case State.MoveRight:
                     {
-                        _position += _right * velosity;
+                        _position += _right * velocity;
                         break;
                     }
             }
