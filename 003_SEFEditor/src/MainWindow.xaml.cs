@@ -147,11 +147,9 @@ namespace SEFEditor
             // The near plane is 0.1 and the far plane is 5,000,000, with a 60 degree field of
             // view.
             _variables.Channel.SetPerspective(0.1, 5000000.0, 60.0);
-            _variables.Channel.SetClearColor((float)0.2, (float)0.2, (float)0.2, 1.0f);
+            _variables.Channel.SetClearColor(0.2f, 0.2f, 0.2f, 1.0f);
             _variables.Camera.SetBitMask(TypeLib.EnumTypes.CameraMask.CameraMask_1);
             _variables.Camera.SetPosition3(30, 30, 30, 0, 0, 0);
-
-            var eData = TreeView_EffectSystem.ItemsSource;
         }
 
         /// <summary>
@@ -221,7 +219,6 @@ namespace SEFEditor
 
         private void OnEngineLoaded()
         {
-            var iscene = _variables.Scene;
         }
 
         /// <summary>
@@ -635,7 +632,6 @@ namespace SEFEditor
                 return;
             }
             e.CanExecute = !_isPSActive && _variables.SpecialEffects != null && _selectedEffectSystem != null;
-            var nColor = buttonPlay.Background;
             if (!e.CanExecute)
             {
                 buttonPlay.Background = Brushes.Blue;
