@@ -224,7 +224,6 @@ namespace PainterGL
             new FigureProperty()
             { PropertyName = "Group", Value = "", RussianPropertyName = "Группа"}
             };
-            string lable = FigureProperties.Where(x => x.PropertyName == "ID").FirstOrDefault().Value;
             ObservableCollection<FigureProperty> oc1 = new ObservableCollection<FigureProperty>()
             {
                 new FigureProperty(){ PropertyName = "ID", Value = SetId("Polypoint"), RussianPropertyName = "ID" },

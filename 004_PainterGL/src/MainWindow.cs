@@ -745,11 +745,11 @@ namespace PainterGL
             if (createFile.HasValue && (bool)createFile && saveFile.FileName != null)
             {
 
-                FileStream steram = File.Create(saveFile.FileName);
-                StreamWriter writer = new StreamWriter(steram);
+                FileStream stream = File.Create(saveFile.FileName);
+                StreamWriter writer = new StreamWriter(stream);
                 writer.Write(editor.Text);
                 writer.Close();
-                steram.Close();
+                stream.Close();
                 OpenGLManager.Instance.UnloadFigure(ProjectInfo.ElementName);
 
                 ProjectInfo.SetFileName(saveFile.FileName);
@@ -842,11 +842,11 @@ namespace PainterGL
          
         private void TreeViewItem_Expanded(object sender, RoutedEventArgs e)
         {
-            var temp = e.OriginalSource as TreeViewItem;
-            var temp1 = temp.DataContext as GLGroup;
-            if ((temp != null) && (temp1 != null))
+            var item = e.OriginalSource as TreeViewItem;
+            var group = item.DataContext as GLGroup;
+            if ((item != null) && (group != null))
             {
-                temp1.IsExpanded = true;
+                group.IsExpanded = true;
             }
         }
 
@@ -855,10 +855,10 @@ namespace PainterGL
         /// </summary>
         private void TreeViewItem_Collapsed(object sender, RoutedEventArgs e)
         {
-            var temp = e.OriginalSource as TreeViewItem;
-            var temp1 = temp.DataContext as GLGroup;
-            if ((temp != null) && (temp1 != null))
-                temp1.IsExpanded = false;
+            var item = e.OriginalSource as TreeViewItem;
+            var group = item.DataContext as GLGroup;
+            if ((item != null) && (group != null))
+                group.IsExpanded = false;
         }
         #region dataGrid and displayer
 
@@ -1401,8 +1401,8 @@ namespace PainterGL
          
         private void pointsButton_Click(object sender, RoutedEventArgs e)
         {
-            Figure image = treeView.SelectedItem as Figure;
-            if (image != null)
+            Figure figure = treeView.SelectedItem as Figure;
+            if (figure != null)
             {
                 WindowPoints WindowForm = new WindowPoints();
                 WindowForm.DataContext = this.DataContext;
@@ -1411,9 +1411,9 @@ namespace PainterGL
                 WindowForm.Owner = this;
                 WindowForm.Left = p.X - WindowForm.Width;
                 WindowForm.Top = p.Y - WindowForm.Height;
-                WindowForm.dataGridPoints.ItemsSource = image.PolyPoints;
+                WindowForm.dataGridPoints.ItemsSource = figure.PolyPoints;
                 WindowForm.ShowDialog();
-                ChangeFigureInXML(image);
+                ChangeFigureInXML(figure);
             }
             else
             {
@@ -1458,7 +1458,7 @@ namespace PainterGL
             if (string.IsNullOrEmpty(figure.GroupID) && string.IsNullOrEmpty(cb.ID))
                 return;
 
-            Figure im = figure as Figure;
+            Figure im = figure;
             // возвращаем фигуру из группы в главную сцену
             if ((im != null) && (im.SelectedGroup.ID == null))
             {
