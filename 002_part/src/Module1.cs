@@ -14,7 +14,7 @@ internal partial class Module1
 	/// lifetime, which lets native code hold pointers to them.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static int dis;
+	internal static int UnloadStarted;
 
 	[FixedAddressValueType]
 	internal static Progress diu;
@@ -23,7 +23,7 @@ internal partial class Module1
 	internal static Progress diw;
 
 	[FixedAddressValueType]
-	internal static int djb;
+	internal static int Initialized;
 
 	[FixedAddressValueType]
 	internal static bool djd;
@@ -42,14 +42,14 @@ internal partial class Module1
 	internal static unsafe delegate*<void>* __onexitend_app_domain;
 
 	/// <summary>
-	/// Holds either null or the pointer form of a GCHandle. gml turns it back into a handle, and
-	/// gmm clears it.
+	/// Holds either null or the pointer form of a GCHandle. GetLockHandle turns it back into a handle, and
+	/// ReplaceLockObject clears it.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static unsafe void* djt;
+	internal static unsafe void* LockHandle;
 
 	[FixedAddressValueType]
-	internal static int dju;
+	internal static int LockReferenceCount;
 
 	/// <summary>
 	/// Capacity of the app-domain exit list, counted in entries rather than bytes.
@@ -678,7 +678,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __security_init_cookie();
 
-	internal unsafe static void dku(Tools.Exception* self)
+	internal unsafe static void Exception_Destruct(Tools.Exception* self)
 	{
 	}
 
@@ -686,66 +686,66 @@ internal partial class Module1
 	/// Assignment copies nothing from other and returns self, so chained assignments still work.
 	/// The same shape repeats for every interface type below.
 	/// </summary>
-	internal unsafe static Tools.Exception* dkv(Tools.Exception* self, Tools.Exception* other)
+	internal unsafe static Tools.Exception* Exception_Assign(Tools.Exception* self, Tools.Exception* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dlw(Tools.IInterval* self)
+	internal unsafe static void IInterval_Destruct(Tools.IInterval* self)
 	{
 	}
 
-	internal unsafe static Tools.IInterval* dlx(Tools.IInterval* self, Tools.IInterval* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dma(Tools.IObject* self)
-	{
-	}
-
-	internal unsafe static Tools.IObject* dmb(Tools.IObject* self, Tools.IObject* other)
+	internal unsafe static Tools.IInterval* IInterval_Assign(Tools.IInterval* self, Tools.IInterval* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dme(Tools.ISerializable* self)
+	internal unsafe static void IObject_Destruct(Tools.IObject* self)
 	{
 	}
 
-	internal unsafe static Tools.ISerializable* dmf(Tools.ISerializable* self, Tools.ISerializable* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dmi(Tools.IComparable* self)
-	{
-	}
-
-	internal unsafe static Tools.IComparable* dmj(Tools.IComparable* self, Tools.IComparable* other)
+	internal unsafe static Tools.IObject* IObject_Assign(Tools.IObject* self, Tools.IObject* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dmm(Tools.IObjectComparator* self)
+	internal unsafe static void ISerializable_Destruct(Tools.ISerializable* self)
 	{
 	}
 
-	internal unsafe static Tools.IObjectComparator* dmn(Tools.IObjectComparator* self, Tools.IObjectComparator* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dmq(Tools.IObjectStream* self)
-	{
-	}
-
-	internal unsafe static Tools.IObjectStream* dmr(Tools.IObjectStream* self, Tools.IObjectStream* other)
+	internal unsafe static Tools.ISerializable* ISerializable_Assign(Tools.ISerializable* self, Tools.ISerializable* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dmy(Tools.Interval* self)
+	internal unsafe static void IComparable_Destruct(Tools.IComparable* self)
+	{
+	}
+
+	internal unsafe static Tools.IComparable* IComparable_Assign(Tools.IComparable* self, Tools.IComparable* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void IObjectComparator_Destruct(Tools.IObjectComparator* self)
+	{
+	}
+
+	internal unsafe static Tools.IObjectComparator* IObjectComparator_Assign(Tools.IObjectComparator* self, Tools.IObjectComparator* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void IObjectStream_Destruct(Tools.IObjectStream* self)
+	{
+	}
+
+	internal unsafe static Tools.IObjectStream* IObjectStream_Assign(Tools.IObjectStream* self, Tools.IObjectStream* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void Interval_Destruct(Tools.Interval* self)
 	{
 	}
 
@@ -754,137 +754,137 @@ internal partial class Module1
 		Module1.fsr(self, 16384U);
 	}
 
-	internal unsafe static void dnm(SpatialIndex.IShape* self)
+	internal unsafe static void IShape_Destruct(SpatialIndex.IShape* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.IShape* dnn(SpatialIndex.IShape* self, SpatialIndex.IShape* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dnq(SpatialIndex.ITimeShape* self)
-	{
-	}
-
-	internal unsafe static SpatialIndex.ITimeShape* dnr(SpatialIndex.ITimeShape* self, SpatialIndex.ITimeShape* other)
+	internal unsafe static SpatialIndex.IShape* IShape_Assign(SpatialIndex.IShape* self, SpatialIndex.IShape* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dnu(SpatialIndex.IEvolvingShape* self)
+	internal unsafe static void ITimeShape_Destruct(SpatialIndex.ITimeShape* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.IEvolvingShape* dnv(SpatialIndex.IEvolvingShape* self, SpatialIndex.IEvolvingShape* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dny(SpatialIndex.IEntry* self)
-	{
-	}
-
-	internal unsafe static SpatialIndex.IEntry* dnz(SpatialIndex.IEntry* self, SpatialIndex.IEntry* other)
+	internal unsafe static SpatialIndex.ITimeShape* ITimeShape_Assign(SpatialIndex.ITimeShape* self, SpatialIndex.ITimeShape* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void doc(SpatialIndex.INode* self)
+	internal unsafe static void IEvolvingShape_Destruct(SpatialIndex.IEvolvingShape* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.INode* dod(SpatialIndex.INode* self, SpatialIndex.INode* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dog(SpatialIndex.IData* self)
-	{
-	}
-
-	internal unsafe static SpatialIndex.IData* doh(SpatialIndex.IData* self, SpatialIndex.IData* other)
+	internal unsafe static SpatialIndex.IEvolvingShape* IEvolvingShape_Assign(SpatialIndex.IEvolvingShape* self, SpatialIndex.IEvolvingShape* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dok(SpatialIndex.IDataStream* self)
+	internal unsafe static void IEntry_Destruct(SpatialIndex.IEntry* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.IDataStream* dol(SpatialIndex.IDataStream* self, SpatialIndex.IDataStream* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void doo(SpatialIndex.ICommand* self)
-	{
-	}
-
-	internal unsafe static SpatialIndex.ICommand* dop(SpatialIndex.ICommand* self, SpatialIndex.ICommand* other)
+	internal unsafe static SpatialIndex.IEntry* IEntry_Assign(SpatialIndex.IEntry* self, SpatialIndex.IEntry* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dos(SpatialIndex.INearestNeighborComparator* self)
+	internal unsafe static void INode_Destruct(SpatialIndex.INode* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.INearestNeighborComparator* dot(SpatialIndex.INearestNeighborComparator* self, SpatialIndex.INearestNeighborComparator* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dow(SpatialIndex.IStorageManager* self)
-	{
-	}
-
-	internal unsafe static SpatialIndex.IStorageManager* dox(SpatialIndex.IStorageManager* self, SpatialIndex.IStorageManager* other)
+	internal unsafe static SpatialIndex.INode* INode_Assign(SpatialIndex.INode* self, SpatialIndex.INode* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dpa(SpatialIndex.IVisitor* self)
+	internal unsafe static void IData_Destruct(SpatialIndex.IData* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.IVisitor* dpb(SpatialIndex.IVisitor* self, SpatialIndex.IVisitor* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dpe(SpatialIndex.IQueryStrategy* self)
-	{
-	}
-
-	internal unsafe static SpatialIndex.IQueryStrategy* dpf(SpatialIndex.IQueryStrategy* self, SpatialIndex.IQueryStrategy* other)
+	internal unsafe static SpatialIndex.IData* IData_Assign(SpatialIndex.IData* self, SpatialIndex.IData* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dpi(SpatialIndex.IStatistics* self)
+	internal unsafe static void IDataStream_Destruct(SpatialIndex.IDataStream* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.IStatistics* dpj(SpatialIndex.IStatistics* self, SpatialIndex.IStatistics* other)
-	{
-		return self;
-	}
-
-	internal unsafe static void dpm(SpatialIndex.ISpatialIndex* self)
-	{
-	}
-
-	internal unsafe static SpatialIndex.ISpatialIndex* dpn(SpatialIndex.ISpatialIndex* self, SpatialIndex.ISpatialIndex* other)
+	internal unsafe static SpatialIndex.IDataStream* IDataStream_Assign(SpatialIndex.IDataStream* self, SpatialIndex.IDataStream* other)
 	{
 		return self;
 	}
 
-	internal unsafe static void dpq(SpatialIndex.StorageManager.IBuffer* self)
+	internal unsafe static void ICommand_Destruct(SpatialIndex.ICommand* self)
 	{
 	}
 
-	internal unsafe static SpatialIndex.StorageManager.IBuffer* dpr(SpatialIndex.StorageManager.IBuffer* self, SpatialIndex.StorageManager.IBuffer* other)
+	internal unsafe static SpatialIndex.ICommand* ICommand_Assign(SpatialIndex.ICommand* self, SpatialIndex.ICommand* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void INearestNeighborComparator_Destruct(SpatialIndex.INearestNeighborComparator* self)
+	{
+	}
+
+	internal unsafe static SpatialIndex.INearestNeighborComparator* INearestNeighborComparator_Assign(SpatialIndex.INearestNeighborComparator* self, SpatialIndex.INearestNeighborComparator* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void IStorageManager_Destruct(SpatialIndex.IStorageManager* self)
+	{
+	}
+
+	internal unsafe static SpatialIndex.IStorageManager* IStorageManager_Assign(SpatialIndex.IStorageManager* self, SpatialIndex.IStorageManager* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void IVisitor_Destruct(SpatialIndex.IVisitor* self)
+	{
+	}
+
+	internal unsafe static SpatialIndex.IVisitor* IVisitor_Assign(SpatialIndex.IVisitor* self, SpatialIndex.IVisitor* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void IQueryStrategy_Destruct(SpatialIndex.IQueryStrategy* self)
+	{
+	}
+
+	internal unsafe static SpatialIndex.IQueryStrategy* IQueryStrategy_Assign(SpatialIndex.IQueryStrategy* self, SpatialIndex.IQueryStrategy* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void IStatistics_Destruct(SpatialIndex.IStatistics* self)
+	{
+	}
+
+	internal unsafe static SpatialIndex.IStatistics* IStatistics_Assign(SpatialIndex.IStatistics* self, SpatialIndex.IStatistics* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void ISpatialIndex_Destruct(SpatialIndex.ISpatialIndex* self)
+	{
+	}
+
+	internal unsafe static SpatialIndex.ISpatialIndex* ISpatialIndex_Assign(SpatialIndex.ISpatialIndex* self, SpatialIndex.ISpatialIndex* other)
+	{
+		return self;
+	}
+
+	internal unsafe static void IBuffer_Destruct(SpatialIndex.StorageManager.IBuffer* self)
+	{
+	}
+
+	internal unsafe static SpatialIndex.StorageManager.IBuffer* IBuffer_Assign(SpatialIndex.StorageManager.IBuffer* self, SpatialIndex.StorageManager.IBuffer* other)
 	{
 		return self;
 	}
@@ -1362,10 +1362,10 @@ internal partial class Module1
 	/// <summary>
 	/// Creates a 64-byte CustomStorageManager from the property set. The caller owns the result.
 	/// </summary>
-	internal unsafe static SpatialIndex.IStorageManager* dyx(Tools.PropertySet* @in)
+	internal unsafe static SpatialIndex.IStorageManager* CreateCustomStorageManager(Tools.PropertySet* @in)
 	{
 		SpatialIndex.StorageManager.CustomStorageManager* ptr = (SpatialIndex.StorageManager.CustomStorageManager*)Module1.@new(64UL);
-		// The flag becomes true only after duz returns. If duz throws, the finally block frees the
+		// The flag becomes true only after CustomStorageManager_Construct returns. If CustomStorageManager_Construct throws, the finally block frees the
 		// raw 64-byte block so it does not leak.
 		bool flag = false;
 		SpatialIndex.StorageManager.CustomStorageManager* result;
@@ -1374,7 +1374,7 @@ internal partial class Module1
 			// A null block from @new gives a null result, with nothing to free.
 			if (ptr != null)
 			{
-				result = Module1.duz(ptr, @in);
+				result = Module1.CustomStorageManager_Construct(ptr, @in);
 				flag = true;
 			}
 			else
@@ -1567,10 +1567,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Builds a new object from self in a 56-byte block. The finally block frees the block if ecs
+	/// Builds a new object from self in a 56-byte block. The finally block frees the block if LineSegment_CopyConstruct
 	/// throws.
 	/// </summary>
-	internal unsafe static SpatialIndex.LineSegment* ecw(SpatialIndex.LineSegment* self)
+	internal unsafe static SpatialIndex.LineSegment* LineSegment_Clone(SpatialIndex.LineSegment* self)
 	{
 		SpatialIndex.LineSegment* ptr = (SpatialIndex.LineSegment*)Module1.@new(56UL);
 		bool flag = false;
@@ -1580,7 +1580,7 @@ internal partial class Module1
 			// Null from @new gives a null result, so callers must check for it before use.
 			if (ptr != null)
 			{
-				result = Module1.ecs(ptr, self, 1);
+				result = Module1.LineSegment_CopyConstruct(ptr, self, 1);
 				flag = true;
 			}
 			else
@@ -1611,13 +1611,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// True only when edp is strictly positive. A zero result counts as false here and as true in
-	/// edr.
+	/// True only when LineSegment_Orientation is strictly positive. A zero result counts as false here and as true in
+	/// LineSegment_Collinear.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool edq(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third)
+	internal unsafe static bool LineSegment_LeftOf(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third)
 	{
-		return Module1.edp(first, second, third) > 0.0;
+		return Module1.LineSegment_Orientation(first, second, third) > 0.0;
 	}
 
 	/// <summary>
@@ -1625,54 +1625,54 @@ internal partial class Module1
 	/// points read as non-zero.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool edr(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third)
+	internal unsafe static bool LineSegment_Collinear(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third)
 	{
-		return Module1.edp(first, second, third) == 0.0;
+		return Module1.LineSegment_Orientation(first, second, third) == 0.0;
 	}
 
 	/// <summary>
-	/// Strict crossing test for segments first-second and third-fourth. Every edp result must be
+	/// Strict crossing test for segments first-second and third-fourth. Every LineSegment_Orientation result must be
 	/// non-zero, and both pairs must have opposite signs.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool eds(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third, SpatialIndex.Point* fourth)
+	internal unsafe static bool LineSegment_IntersectsProperly(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third, SpatialIndex.Point* fourth)
 	{
-		// If any endpoint gives a zero edp against the other segment, the answer is false.
-		// Touching and collinear cases are left to the edt checks in edu.
-		if (Module1.edp(first, second, third) == 0.0 || Module1.edp(first, second, fourth) == 0.0 || Module1.edp(third, fourth, first) == 0.0 || Module1.edp(third, fourth, second) == 0.0)
+		// If any endpoint gives a zero LineSegment_Orientation against the other segment, the answer is false.
+		// Touching and collinear cases are left to the LineSegment_Between checks in LineSegment_Intersects.
+		if (Module1.LineSegment_Orientation(first, second, third) == 0.0 || Module1.LineSegment_Orientation(first, second, fourth) == 0.0 || Module1.LineSegment_Orientation(third, fourth, first) == 0.0 || Module1.LineSegment_Orientation(third, fourth, second) == 0.0)
 		{
 			return false;
 		}
-		// Each side of the && compares signs: edp(first, second, third) and edp(first, second,
+		// Each side of the && compares signs: LineSegment_Orientation(first, second, third) and LineSegment_Orientation(first, second,
 		// fourth) must differ in sign, and likewise for the other segment.
-		return ((Module1.edp(first, second, third) > 0.0) != (Module1.edp(first, second, fourth) > 0.0)) && ((Module1.edp(third, fourth, first) > 0.0) != (Module1.edp(third, fourth, second) > 0.0));
+		return ((Module1.LineSegment_Orientation(first, second, third) > 0.0) != (Module1.LineSegment_Orientation(first, second, fourth) > 0.0)) && ((Module1.LineSegment_Orientation(third, fourth, first) > 0.0) != (Module1.LineSegment_Orientation(third, fourth, second) > 0.0));
 	}
 
 	/// <summary>
-	/// Closed-range test that works whichever bound is larger. edt(5, 1, 3) and edt(1, 5, 5) are
-	/// true, and edt(1, 5, 6) is false.
+	/// Closed-range test that works whichever bound is larger. LineSegment_Between(5, 1, 3) and LineSegment_Between(1, 5, 5) are
+	/// true, and LineSegment_Between(1, 5, 6) is false.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool edt(double first, double second, double value)
+	internal static bool LineSegment_Between(double first, double second, double value)
 	{
 		return (first <= value && value <= second) || (first >= value && value >= second);
 	}
 
 	/// <summary>
-	/// First tries the strict test eds. When that rejects the pair, four edt checks of each
-	/// endpoint against the other segment decide, so cases with a zero edp can still return true.
+	/// First tries the strict test LineSegment_IntersectsProperly. When that rejects the pair, four LineSegment_Between checks of each
+	/// endpoint against the other segment decide, so cases with a zero LineSegment_Orientation can still return true.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool edu(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third, SpatialIndex.Point* fourth)
+	internal unsafe static bool LineSegment_Intersects(SpatialIndex.Point* first, SpatialIndex.Point* second, SpatialIndex.Point* third, SpatialIndex.Point* fourth)
 	{
-		return Module1.eds(first, second, third, fourth) || Module1.edt(first, second, third) || Module1.edt(first, second, fourth) || Module1.edt(third, fourth, first) || Module1.edt(third, fourth, second);
+		return Module1.LineSegment_IntersectsProperly(first, second, third, fourth) || Module1.LineSegment_Between(first, second, third) || Module1.LineSegment_Between(first, second, fourth) || Module1.LineSegment_Between(third, fourth, first) || Module1.LineSegment_Between(third, fourth, second);
 	}
 
 	/// <summary>
 	/// Builds a new object from self in an 88-byte block. The finally block deletes the block if
-	/// eej throws.
+	/// MovingPoint_CopyConstruct throws.
 	/// </summary>
-	internal unsafe static SpatialIndex.MovingPoint* ees(SpatialIndex.MovingPoint* self)
+	internal unsafe static SpatialIndex.MovingPoint* MovingPoint_Clone(SpatialIndex.MovingPoint* self)
 	{
 		SpatialIndex.MovingPoint* ptr = (SpatialIndex.MovingPoint*)Module1.@new(88UL);
 		bool flag = false;
@@ -1681,7 +1681,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.eej(ptr, self, 1);
+				result = Module1.MovingPoint_CopyConstruct(ptr, self, 1);
 				flag = true;
 			}
 			else
@@ -1709,10 +1709,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Builds a new object from self in a 104-byte block. If efp throws, the block is freed with
+	/// Builds a new object from self in a 104-byte block. If MovingRegion_CopyConstruct throws, the block is freed with
 	/// the same size.
 	/// </summary>
-	internal unsafe static SpatialIndex.MovingRegion* egq(SpatialIndex.MovingRegion* self)
+	internal unsafe static SpatialIndex.MovingRegion* MovingRegion_Clone(SpatialIndex.MovingRegion* self)
 	{
 		SpatialIndex.MovingRegion* ptr = (SpatialIndex.MovingRegion*)Module1.@new(104UL);
 		bool flag = false;
@@ -1721,7 +1721,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.efp(ptr, self, 1);
+				result = Module1.MovingRegion_CopyConstruct(ptr, self, 1);
 				flag = true;
 			}
 			else
@@ -1780,9 +1780,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Builds a new object from self in a 48-byte block. The raw block is freed only if eif throws.
+	/// Builds a new object from self in a 48-byte block. The raw block is freed only if Point_CopyConstruct throws.
 	/// </summary>
-	internal unsafe static SpatialIndex.Point* eij(SpatialIndex.Point* self)
+	internal unsafe static SpatialIndex.Point* Point_Clone(SpatialIndex.Point* self)
 	{
 		SpatialIndex.Point* ptr = (SpatialIndex.Point*)Module1.@new(48UL);
 		bool flag = false;
@@ -1791,7 +1791,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.eif(ptr, self, 1);
+				result = Module1.Point_CopyConstruct(ptr, self, 1);
 				flag = true;
 			}
 			else
@@ -1825,7 +1825,7 @@ internal partial class Module1
 	/// Builds a new object from self in a 56-byte block, using the same cleanup-on-throw rule as
 	/// the others.
 	/// </summary>
-	internal unsafe static SpatialIndex.Region* ejq(SpatialIndex.Region* self)
+	internal unsafe static SpatialIndex.Region* Region_Clone(SpatialIndex.Region* self)
 	{
 		SpatialIndex.Region* ptr = (SpatialIndex.Region*)Module1.@new(56UL);
 		bool flag = false;
@@ -1834,7 +1834,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.ejl(ptr, self, 1);
+				result = Module1.Region_CopyConstruct(ptr, self, 1);
 				flag = true;
 			}
 			else
@@ -1854,10 +1854,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Builds a new object from self in a 72-byte block. If elw throws, the block is deleted with
+	/// Builds a new object from self in a 72-byte block. If TimePoint_CopyConstruct throws, the block is deleted with
 	/// 72 bytes.
 	/// </summary>
-	internal unsafe static SpatialIndex.TimePoint* ema(SpatialIndex.TimePoint* self)
+	internal unsafe static SpatialIndex.TimePoint* TimePoint_Clone(SpatialIndex.TimePoint* self)
 	{
 		SpatialIndex.TimePoint* ptr = (SpatialIndex.TimePoint*)Module1.@new(72UL);
 		bool flag = false;
@@ -1866,7 +1866,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.elw(ptr, self, 1);
+				result = Module1.TimePoint_CopyConstruct(ptr, self, 1);
 				flag = true;
 			}
 			else
@@ -1920,15 +1920,15 @@ internal partial class Module1
 	/// <summary>
 	/// Always reports IT_RIGHTOPEN, whatever the state of self.
 	/// </summary>
-	internal unsafe static Tools.IntervalType emo(SpatialIndex.TimePoint* self)
+	internal unsafe static Tools.IntervalType TimePoint_GetIntervalType(SpatialIndex.TimePoint* self)
 	{
 		return Tools.IntervalType.IT_RIGHTOPEN;
 	}
 
 	/// <summary>
-	/// Builds a new object from self in an 80-byte block, freed only if eng throws.
+	/// Builds a new object from self in an 80-byte block, freed only if TimeRegion_CopyConstruct throws.
 	/// </summary>
-	internal unsafe static SpatialIndex.TimeRegion* enr(SpatialIndex.TimeRegion* self)
+	internal unsafe static SpatialIndex.TimeRegion* TimeRegion_Clone(SpatialIndex.TimeRegion* self)
 	{
 		SpatialIndex.TimeRegion* ptr = (SpatialIndex.TimeRegion*)Module1.@new(80UL);
 		bool flag = false;
@@ -1937,7 +1937,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.eng(ptr, self, 1);
+				result = Module1.TimeRegion_CopyConstruct(ptr, self, 1);
 				flag = true;
 			}
 			else
@@ -1959,7 +1959,7 @@ internal partial class Module1
 	/// <summary>
 	/// Always reports IT_RIGHTOPEN, whatever the state of self.
 	/// </summary>
-	internal unsafe static Tools.IntervalType eof(SpatialIndex.TimeRegion* self)
+	internal unsafe static Tools.IntervalType TimeRegion_GetIntervalType(SpatialIndex.TimeRegion* self)
 	{
 		return Tools.IntervalType.IT_RIGHTOPEN;
 	}
@@ -1978,9 +1978,9 @@ internal partial class Module1
 
 	/// <summary>
 	/// Creates a 624-byte MVRTree over the given storage manager. The caller owns the result, and
-	/// if epp throws the raw block is freed.
+	/// if MVRTree_Construct throws the raw block is freed.
 	/// </summary>
-	internal unsafe static SpatialIndex.ISpatialIndex* epm(SpatialIndex.IStorageManager* ind, Tools.PropertySet* @in)
+	internal unsafe static SpatialIndex.ISpatialIndex* CreateMVRTree(SpatialIndex.IStorageManager* ind, Tools.PropertySet* @in)
 	{
 		SpatialIndex.MVRTree.MVRTree* ptr = (SpatialIndex.MVRTree.MVRTree*)Module1.@new(624UL);
 		bool flag = false;
@@ -1989,7 +1989,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.epp(ptr, ind, @in);
+				result = Module1.MVRTree_Construct(ptr, ind, @in);
 				flag = true;
 			}
 			else
@@ -2871,10 +2871,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Creates a 528-byte RTree over the given storage manager. The caller owns it, and if fen
+	/// Creates a 528-byte RTree over the given storage manager. The caller owns it, and if RTree_Construct
 	/// throws the block is freed.
 	/// </summary>
-	internal unsafe static SpatialIndex.ISpatialIndex* fej(SpatialIndex.IStorageManager* ind, Tools.PropertySet* @in)
+	internal unsafe static SpatialIndex.ISpatialIndex* CreateRTree(SpatialIndex.IStorageManager* ind, Tools.PropertySet* @in)
 	{
 		SpatialIndex.RTree.RTree* ptr = (SpatialIndex.RTree.RTree*)Module1.@new(528UL);
 		bool flag = false;
@@ -2883,7 +2883,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.fen(ptr, ind, @in);
+				result = Module1.RTree_Construct(ptr, ind, @in);
 				flag = true;
 			}
 			else
@@ -3341,10 +3341,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Creates a 624-byte DiskStorageManager from the property set. If fml throws, the block is
+	/// Creates a 624-byte DiskStorageManager from the property set. If DiskStorageManager_Construct throws, the block is
 	/// freed with the same size.
 	/// </summary>
-	internal unsafe static SpatialIndex.IStorageManager* fmi(Tools.PropertySet* @in)
+	internal unsafe static SpatialIndex.IStorageManager* CreateDiskStorageManager(Tools.PropertySet* @in)
 	{
 		SpatialIndex.StorageManager.DiskStorageManager* ptr = (SpatialIndex.StorageManager.DiskStorageManager*)Module1.@new(624UL);
 		bool flag = false;
@@ -3353,7 +3353,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.fml(ptr, @in);
+				result = Module1.DiskStorageManager_Construct(ptr, @in);
 				flag = true;
 			}
 			else
@@ -3433,7 +3433,7 @@ internal partial class Module1
 	/// <summary>
 	/// Creates a 72-byte MemoryStorageManager from the property set. The caller owns the result.
 	/// </summary>
-	internal unsafe static SpatialIndex.IStorageManager* fpc(Tools.PropertySet* @in)
+	internal unsafe static SpatialIndex.IStorageManager* CreateMemoryStorageManager(Tools.PropertySet* @in)
 	{
 		SpatialIndex.StorageManager.MemoryStorageManager* ptr = (SpatialIndex.StorageManager.MemoryStorageManager*)Module1.@new(72UL);
 		bool flag = false;
@@ -3442,7 +3442,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.fpe(ptr, @in);
+				result = Module1.MemoryStorageManager_Construct(ptr, @in);
 				flag = true;
 			}
 			else
@@ -3548,10 +3548,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Creates a 592-byte TPRTree over the given storage manager. The raw block is freed if fvg
+	/// Creates a 592-byte TPRTree over the given storage manager. The raw block is freed if TPRTree_Construct
 	/// throws.
 	/// </summary>
-	internal unsafe static SpatialIndex.ISpatialIndex* fvd(SpatialIndex.IStorageManager* ind, Tools.PropertySet* @in)
+	internal unsafe static SpatialIndex.ISpatialIndex* CreateTPRTree(SpatialIndex.IStorageManager* ind, Tools.PropertySet* @in)
 	{
 		SpatialIndex.TPRTree.TPRTree* ptr = (SpatialIndex.TPRTree.TPRTree*)Module1.@new(592UL);
 		bool flag = false;
@@ -3560,7 +3560,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.fvg(ptr, ind, @in);
+				result = Module1.TPRTree_Construct(ptr, ind, @in);
 				flag = true;
 			}
 			else
@@ -4043,22 +4043,22 @@ internal partial class Module1
 	/// Reports a second failure that happened while handling the first load failure. Both
 	/// exceptions are kept, with the primary one as innerException.
 	/// </summary>
-	internal static void gkz(Exception innerException, Exception nestedException)
+	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
 		throw new ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
-	internal static void gla(string errorMessage)
+	internal static void ThrowModuleLoadException(string errorMessage)
 	{
 		throw new ModuleLoadException(errorMessage);
 	}
 
-	internal static void gla(string errorMessage, Exception innerException)
+	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
 		throw new ModuleLoadException(errorMessage, innerException);
 	}
 
-	internal static void glb(EventHandler handler)
+	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
 		ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
@@ -4083,7 +4083,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static int glf(void* cookie)
+	internal unsafe static int DoNothing(void* cookie)
 	{
 		GC.KeepAlive(2147483647);
 		return 0;
@@ -4114,17 +4114,17 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// gll through glr put each load and unload field back to its starting value, either zero,
+	/// ResetInitialized, ResetUnloadStarted and gln through glr put each load and unload field back to its starting value, either zero,
 	/// false or NotStarted.
 	/// </summary>
-	internal static void gll()
+	internal static void ResetInitialized()
 	{
-		Module1.djb = 0;
+		Module1.Initialized = 0;
 	}
 
-	internal static void glm()
+	internal static void ResetUnloadStarted()
 	{
-		Module1.dis = 0;
+		Module1.UnloadStarted = 0;
 	}
 
 	internal static void gln()
@@ -4153,25 +4153,25 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static void glt(LanguageSupport* self)
+	internal unsafe static void LanguageSupport_InitializeDefaultAppDomain(LanguageSupport* self)
 	{
-		// The message is set before glk runs, so a failure inside it is reported with this text.
-		Module1.gmi((te*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.glk();
+		// The message is set before InitializeDefaultAppDomain runs, so a failure inside it is reported with this text.
+		Module1.SetMessageText((te*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		Module1.InitializeDefaultAppDomain();
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void glx(LanguageSupport* self)
+	internal unsafe static void LanguageSupport_RegisterForUnloadEvents(LanguageSupport* self)
 	{
-		// The message is updated before gmc is registered, so a failure during registration names
+		// The message is updated before DomainUnload is registered, so a failure during registration names
 		// that stage.
-		Module1.gmi((te*)self, "The C++ module failed to load during registration for the unload events.\n");
-		Module1.glb(new EventHandler(Module1.gmc));
+		Module1.SetMessageText((te*)self, "The C++ module failed to load during registration for the unload events.\n");
+		Module1.RegisterModuleUninitializer(new EventHandler(Module1.DomainUnload));
 	}
 
 	[SecurityCritical]
-	internal static void glz()
+	internal static void RunAppDomainExitCallbacks()
 	{
 		Module1._app_exit_callback();
 	}
@@ -4181,7 +4181,7 @@ internal partial class Module1
 	/// down only if djc says it was set up.
 	/// </summary>
 	[SecurityCritical]
-	internal unsafe static int gma(void* cookie)
+	internal unsafe static int UninitializeDefaultDomain(void* cookie)
 	{
 		Module1._exit_callback();
 		Module1.diz = false;
@@ -4199,16 +4199,16 @@ internal partial class Module1
 	[PrePrepareMethod]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
-	internal static void gmc(object sender, EventArgs e)
+	internal static void DomainUnload(object sender, EventArgs e)
 	{
 		// Interlocked.Exchange lets only the first caller through, even if several unload events
-		// fire or threads race. Nothing happens while djb is 0.
-		if (Module1.djb != 0 && Interlocked.Exchange(ref Module1.dis, 1) == 0)
+		// fire or threads race. Nothing happens while Initialized is 0.
+		if (Module1.Initialized != 0 && Interlocked.Exchange(ref Module1.UnloadStarted, 1) == 0)
 		{
-			// Only the caller that brings dja to zero runs gmb. glz runs for every caller that
+			// Only the caller that brings LoadCount to zero runs gmb. RunAppDomainExitCallbacks runs for every caller that
 			// passed the guard.
-			bool flag = Interlocked.Decrement(ref Module1.dja) == 0;
-			Module1.glz();
+			bool flag = Interlocked.Decrement(ref Module1.LoadCount) == 0;
+			Module1.RunAppDomainExitCallbacks();
 			if (flag)
 			{
 				Module1.gmb();
@@ -4219,14 +4219,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void gmd(LanguageSupport* self, Exception innerException)
+	internal unsafe static void LanguageSupport_Cleanup(LanguageSupport* self, Exception innerException)
 	{
-		// Failure-path counterpart of gmc. Any exception here is wrapped by gkz together with the
+		// Failure-path counterpart of DomainUnload. Any exception here is wrapped by ThrowNestedModuleLoadException together with the
 		// original innerException, so neither error is lost.
 		try
 		{
-			bool flag = Interlocked.Decrement(ref Module1.dja) == 0;
-			Module1.glz();
+			bool flag = Interlocked.Decrement(ref Module1.LoadCount) == 0;
+			Module1.RunAppDomainExitCallbacks();
 			if (flag)
 			{
 				Module1.gmb();
@@ -4234,31 +4234,31 @@ internal partial class Module1
 		}
 		catch (Exception ex)
 		{
-			Module1.gkz(innerException, ex);
+			Module1.ThrowNestedModuleLoadException(innerException, ex);
 		}
 		catch
 		{
-			Module1.gkz(innerException, null);
+			Module1.ThrowNestedModuleLoadException(innerException, null);
 		}
 	}
 
 	[SecurityCritical]
-	internal unsafe static LanguageSupport* gme(LanguageSupport* self)
+	internal unsafe static LanguageSupport* LanguageSupport_Construct(LanguageSupport* self)
 	{
-		Module1.gmk((te*)self);
+		Module1.AllocMessageHandle((te*)self);
 		return self;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void gmf(LanguageSupport* self)
+	internal unsafe static void LanguageSupport_Destruct(LanguageSupport* self)
 	{
-		Module1.gmj((te*)self);
+		Module1.FreeMessageHandle((te*)self);
 	}
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void gmg(LanguageSupport* self)
+	internal unsafe static void LanguageSupport_Initialize(LanguageSupport* self)
 	{
 		bool flag = false;
 		// Constrained region, so the increment and the flag below cannot be split by an
@@ -4268,7 +4268,7 @@ internal partial class Module1
 		{
 			// The message is set first, so any failure in this method reports it unless a later
 			// stage has replaced it.
-			Module1.gmi((te*)self, "The C++ module failed to load.\n");
+			Module1.SetMessageText((te*)self, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -4276,38 +4276,38 @@ internal partial class Module1
 			finally
 			{
 				// The increment sits in the finally of an empty try, so it cannot be interrupted.
-				// The flag then records exactly whether gmd must undo it.
-				Interlocked.Increment(ref Module1.dja);
+				// The flag then records exactly whether LanguageSupport_Cleanup must undo it.
+				Interlocked.Increment(ref Module1.LoadCount);
 				flag = true;
 			}
 			Module1.gly(self);
 		}
 		catch (Exception ex)
 		{
-			// The count is undone only if the increment happened. gla then throws
+			// The count is undone only if the increment happened. ThrowModuleLoadException then throws
 			// ModuleLoadException with whatever message the failing stage left.
 			if (flag)
 			{
-				Module1.gmd(self, ex);
+				Module1.LanguageSupport_Cleanup(self, ex);
 			}
-			Module1.gla(Module1.gmh((te*)self), ex);
+			Module1.ThrowModuleLoadException(Module1.GetMessageText((te*)self), ex);
 		}
 		catch
 		{
 			if (flag)
 			{
-				Module1.gmd(self, null);
+				Module1.LanguageSupport_Cleanup(self, null);
 			}
-			Module1.gla(Module1.gmh((te*)self), null);
+			Module1.ThrowModuleLoadException(Module1.GetMessageText((te*)self), null);
 		}
 	}
 
 	/// <summary>
-	/// te stores a GCHandle as the first 8 bytes of its memory. gmk must have run first, and gmj
+	/// te stores a GCHandle as the first 8 bytes of its memory. AllocMessageHandle must have run first, and FreeMessageHandle
 	/// must not have run yet.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal unsafe static string gmh(te* self)
+	internal unsafe static string GetMessageText(te* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle handle = (GCHandle)intPtr;
@@ -4316,7 +4316,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static te* gmi(te* self, string t)
+	internal unsafe static te* SetMessageText(te* self, string t)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle handle = (GCHandle)intPtr;
@@ -4328,7 +4328,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void gmj(te* self)
+	internal unsafe static void FreeMessageHandle(te* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle handle = (GCHandle)intPtr;
@@ -4340,9 +4340,9 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static te* gmk(te* self)
+	internal unsafe static te* AllocMessageHandle(te* self)
 	{
-		// The handle starts with a null target, and gmi fills it in later.
+		// The handle starts with a null target, and SetMessageText fills it in later.
 		IntPtr value = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)value.ToPointer();
 		return self;
@@ -4350,13 +4350,13 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ValueType gml()
+	internal unsafe static ValueType GetLockHandle()
 	{
-		// A null djt means no handle exists yet, and the result is then null rather than a default
+		// A null LockHandle means no handle exists yet, and the result is then null rather than a default
 		// handle.
-		if (Module1.djt != null)
+		if (Module1.LockHandle != null)
 		{
-			IntPtr intPtr = new IntPtr(Module1.djt);
+			IntPtr intPtr = new IntPtr(Module1.LockHandle);
 			return (ValueType)GCHandle.FromIntPtr(intPtr);
 		}
 		return null;
@@ -4364,20 +4364,20 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void gmm(object value)
+	internal unsafe static void ReplaceLockObject(object value)
 	{
-		// djt is cleared before gmn runs, so gml never returns a handle that is being replaced.
-		Module1.djt = null;
-		Module1.gmn(value);
+		// LockHandle is cleared before StoreLockObject runs, so GetLockHandle never returns a handle that is being replaced.
+		Module1.LockHandle = null;
+		Module1.StoreLockObject(value);
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool gmq()
+	internal static bool LockObjectExists()
 	{
 		int result;
-		if (Module1.gmo() == null)
+		if (Module1.GetLockObject() == null)
 		{
 			result = 0;
 		}
@@ -4390,56 +4390,56 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void gmr()
+	internal static void AddLockReference()
 	{
-		// The first user creates the lock object and resets dju. Every call, including the first,
+		// The first user creates the lock object and resets LockReferenceCount. Every call, including the first,
 		// then adds one reference.
-		if (!Module1.gmq())
+		if (!Module1.LockObjectExists())
 		{
-			Module1.gmm(new object());
-			Module1.dju = 0;
+			Module1.ReplaceLockObject(new object());
+			Module1.LockReferenceCount = 0;
 		}
-		Module1.dju += 1;
+		Module1.LockReferenceCount += 1;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void gms()
+	internal static void RemoveLockReference()
 	{
-		// The last release, when dju reaches 0, calls gmp. Each gmr must be paired with exactly
-		// one gms.
-		Module1.dju -= 1;
-		if (Module1.dju == 0)
+		// The last release, when LockReferenceCount reaches 0, calls FreeLockObject. Each AddLockReference must be paired with exactly
+		// one RemoveLockReference.
+		Module1.LockReferenceCount -= 1;
+		if (Module1.LockReferenceCount == 0)
 		{
-			Module1.gmp();
+			Module1.FreeLockObject();
 		}
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void gmt()
+	internal static void EnterLock()
 	{
-		Monitor.Enter(Module1.gmo());
+		Monitor.Enter(Module1.GetLockObject());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void gmu()
+	internal static void ExitLock()
 	{
-		Monitor.Exit(Module1.gmo());
+		Monitor.Exit(Module1.GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool gmv()
+	internal static bool TryEnterLock()
 	{
-		// Locks only if the lock object exists. The return value tells the caller whether gmw must
+		// Locks only if the lock object exists. The return value tells the caller whether TryExitLock must
 		// later unlock.
 		bool result = false;
-		if (Module1.gmq())
+		if (Module1.LockObjectExists())
 		{
-			Module1.gmt();
+			Module1.EnterLock();
 			result = true;
 		}
 		return result;
@@ -4448,13 +4448,13 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool gmw()
+	internal static bool TryExitLock()
 	{
-		// Unlocks only if the lock object exists. Call it only after gmv returned true.
+		// Unlocks only if the lock object exists. Call it only after TryEnterLock returned true.
 		bool result = false;
-		if (Module1.gmq())
+		if (Module1.LockObjectExists())
 		{
-			Module1.gmu();
+			Module1.ExitLock();
 			result = true;
 		}
 		return result;
@@ -4463,18 +4463,18 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool gmx()
+	internal static bool InitializeLock()
 	{
 		// Takes a reference first and then reports whether the lock object exists.
-		Module1.gmr();
-		return Module1.gmq();
+		Module1.AddLockReference();
+		return Module1.LockObjectExists();
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static void gmy()
+	internal static void UninitializeLock()
 	{
-		Module1.gms();
+		Module1.RemoveLockReference();
 	}
 
 	[SecurityCritical]
@@ -4483,16 +4483,16 @@ internal partial class Module1
 	{
 		bool flag = true;
 		int result = 0;
-		if (Module1.gmx() == flag)
+		if (Module1.InitializeLock() == flag)
 		{
-			// 256 bytes hold 32 entries of 8-byte function pointers, which is why djs is set to
+			// 256 bytes hold 32 entries of 8-byte function pointers, which is why __exit_list_size_m is set to
 			// 32.
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			// Begin is stored encoded, and end is set to the same value, so the list starts empty.
-			Module1.djr = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
-			Module1.djv = Module1.djr;
-			Module1.djs = 32UL;
-			// Returns 1 only when gmx succeeded, and 0 otherwise.
+			Module1.__onexitbegin_m = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
+			Module1.__onexitend_m = Module1.__onexitbegin_m;
+			Module1.__exit_list_size_m = 32UL;
+			// Returns 1 only when InitializeLock succeeded, and 0 otherwise.
 			result = 1;
 		}
 		return result;
@@ -4503,9 +4503,9 @@ internal partial class Module1
 	internal unsafe static int _initatexit_app_domain()
 	{
 		bool flag = true;
-		// Same 256-byte, 32-entry layout as _initatexit_m. This version returns 1 even when gmx
+		// Same 256-byte, 32-entry layout as _initatexit_m. This version returns 1 even when InitializeLock
 		// fails.
-		if (Module1.gmx() == flag)
+		if (Module1.InitializeLock() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
@@ -4521,18 +4521,18 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal static ModuleHandle gnc()
+	internal static ModuleHandle GetThisModuleHandle()
 	{
 		return typeof(ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static delegate*<void*> gnd(delegate*<void*> methodToken)
+	internal unsafe static delegate*<void*> ResolveMethodToken(delegate*<void*> methodToken)
 	{
 		// The method token arrives typed as a function pointer. Only its low 32 bits are used as
 		// the metadata token that gets resolved against this module.
-		IntPtr functionPointer = Module1.gnc().ResolveMethodHandle((int)(nint)(void*)methodToken).GetFunctionPointer();
+		IntPtr functionPointer = Module1.GetThisModuleHandle().ResolveMethodHandle((int)(nint)(void*)methodToken).GetFunctionPointer();
 		return (delegate*<void*>)functionPointer.ToPointer();
 	}
 }
